@@ -1,0 +1,7 @@
+namespace DALVILIN.Class
+{
+	/// <summary>
+	/// Status values for an EIC result; declared order sets the numeric values.
+	/// </summary>
+	public enum EICStatus{Normal, Tolerable, Imbalance};
+}
