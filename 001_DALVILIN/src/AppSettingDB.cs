@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using DALVILIN.Class;
 
 namespace DALVILIN
 {

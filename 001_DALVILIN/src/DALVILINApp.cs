@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DALVILIN.Device;
 using DALVILIN.Forms;
 
-namespace DALVILIN
+namespace DALVILIN.Class
 {
     public class DALVILINApp
     {

@@ -2,7 +2,7 @@ using System;
 using Infragistics.Win.UltraWinExplorerBar;
 using System.Drawing;
 
-namespace DALVILIN
+namespace DALVILIN.Class
 {
     public class ExploreBarItemFactory
     {

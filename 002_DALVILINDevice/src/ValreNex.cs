@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;		// Default
+using SerialProject;
 
 namespace DALVILIN.Device
 {

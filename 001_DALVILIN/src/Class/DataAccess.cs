@@ -38,6 +38,28 @@ namespace DALVILIN.Class
 			OleDbCommand  cmd = new OleDbCommand(sql, getCN());
 			cmd.ExecuteNonQuery();
 		}
+		/// <summary>
+		/// Runs SQL whose values stand as positional "?" parameters.
+		/// </summary>
+		public static void ExecuteNonQuery(string sql, params object[] values)
+		{
+			getCommand(sql, values).ExecuteNonQuery();
+		}
+		public static DataSet getDataSet(string sql, object[] values)
+		{
+			DataSet ds = new DataSet();
+			OleDbDataAdapter adapter = new OleDbDataAdapter();
+			adapter.SelectCommand = getCommand(sql, values);
+			adapter.Fill(ds, "table1");
+			return ds;
+		}
+		private static OleDbCommand getCommand(string sql, object[] values)
+		{
+			OleDbCommand cmd = new OleDbCommand(sql, getCN());
+			foreach (object value in values)
+				cmd.Parameters.AddWithValue("?", value);
+			return cmd;
+		}
 		public static object ExecuteScalar(string sql)
 		{
 			OleDbCommand  cmd =new OleDbCommand(sql, getCN());

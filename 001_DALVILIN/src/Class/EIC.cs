@@ -1,5 +1,4 @@
 using System;
-using DALVILIN.Class.db;
 
 namespace DALVILIN.Class
 {

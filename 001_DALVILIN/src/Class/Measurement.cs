@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using DALVILIN.Class.db;
 using System.Text;
 using DALVILIN;
 

@@ -7,7 +7,6 @@ using System.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.Misc;
 
 using DALVILIN.Class;
