@@ -13,31 +13,23 @@ namespace Infragistics.Win.UltraWinEditors
     public class UltraCheckEditor : CheckBox
     {
         Win.Appearance ap;
-        public new Win.Appearance Appearance
-        {
-            get { return ap ?? (Appearance = new Win.Appearance()); }
-            set { ap = value; value.Changed += (s, e) => Sync(); Sync(); }
-        }
-        void Sync() { ap.ApplyTo(this); TextAlign = AppearanceBase.Align(ContentAlignment.MiddleLeft, ap); }
-        public UIElementButtonStyle ButtonStyle { get; set; }
-        public bool FlatMode { get { return FlatStyle == FlatStyle.Flat; } set { FlatStyle = value ? FlatStyle.Flat : FlatStyle.Standard; } }
+        public new Win.Appearance Appearance { get => ap ?? (Appearance = new Win.Appearance()); set => ap = value.Link(this, ContentAlignment.MiddleLeft); }
+        public UIElementButtonStyle ButtonStyle;
+        public bool FlatMode { get => FlatStyle == FlatStyle.Flat; set => FlatStyle = value ? FlatStyle.Flat : FlatStyle.Standard; }
     }
 
     public class UltraTextEditor : TextBox, ISupportInitialize
     {
         Win.Appearance ap;
-        public Win.Appearance Appearance
-        {
-            get { return ap ?? (Appearance = new Win.Appearance()); }
-            set { ap = value; value.Changed += (s, e) => ap.ApplyTo(this); ap.ApplyTo(this); }
-        }
-        public bool AlwaysInEditMode { get; set; }
+        public Win.Appearance Appearance { get => ap ?? (Appearance = new Win.Appearance()); set => ap = value.Link(this, 0); }
+        public bool AlwaysInEditMode;
+        UIElementBorderStyle bs;
         public new UIElementBorderStyle BorderStyle
         {
-            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? UIElementBorderStyle.None : UIElementBorderStyle.Solid; }
-            set { base.BorderStyle = value == UIElementBorderStyle.None ? System.Windows.Forms.BorderStyle.None : value == UIElementBorderStyle.Solid ? System.Windows.Forms.BorderStyle.FixedSingle : System.Windows.Forms.BorderStyle.Fixed3D; }
+            get => bs;
+            set { bs = value; base.BorderStyle = value == UIElementBorderStyle.None ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
-        public ScrollBars Scrollbars { get { return ScrollBars; } set { ScrollBars = value; } }
+        public ScrollBars Scrollbars { get => ScrollBars; set => ScrollBars = value; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -47,25 +39,20 @@ namespace Infragistics.Win.UltraWinEditors
     {
         object image;
         public UltraPictureBox() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true); }
-        public object Image { get { return image; } set { image = value; Invalidate(); } }
-        public Color BorderShadowColor { get; set; }
-        public byte BorderShadowDepth { get; set; }
-        public UIElementBorderStyle BorderStyle { get; set; }
+        public object Image { get => image; set { image = value; Invalidate(); } }
+        public Color BorderShadowColor; public byte BorderShadowDepth; public UIElementBorderStyle BorderStyle;
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             Rectangle r = Rectangle.Inflate(ClientRectangle, -2, -2);
-            Image img = image is Icon ? ((Icon)image).ToBitmap() : image as Image;
+            Image img = AppearanceBase.Img(new Win.Appearance { Image = image });
             if (img != null && r.Width > 0 && r.Height > 0)
             {
                 float s = Math.Min(1f, Math.Min((float)r.Width / img.Width, (float)r.Height / img.Height));
                 int w = (int)(img.Width * s), h = (int)(img.Height * s);
                 e.Graphics.DrawImage(img, r.X + (r.Width - w) / 2, r.Y + (r.Height - h) / 2, w, h);
             }
-            if (BorderStyle == UIElementBorderStyle.Inset || BorderStyle == UIElementBorderStyle.InsetSoft)
-                ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, Border3DStyle.SunkenOuter);
-            else if (BorderStyle != UIElementBorderStyle.None && BorderStyle != UIElementBorderStyle.Default)
-                ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+            if (BorderStyle > UIElementBorderStyle.None) ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, Border3DStyle.SunkenOuter);
         }
     }
 }
@@ -76,24 +63,20 @@ namespace Infragistics.Win.UltraWinStatusBar
     public enum PanelSizingMode { Fixed, Automatic, Spring }
     public enum ViewStyle { Default, Office2003 }
 
-    public class UIElementMargins
-    {
-        public UIElementMargins(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
-        public int Left { get; } public int Top { get; } public int Right { get; } public int Bottom { get; }
-    }
+    public class UIElementMargins { public UIElementMargins(int left, int top, int right, int bottom) => Value = new Padding(left, top, right, bottom); public readonly Padding Value; }
 
-    public class MarqueeInfo { public Direction MarqueeDirection { get; set; } }
+    public class MarqueeInfo { public Direction MarqueeDirection; }
 
     public class UltraStatusPanel : IKeyed
     {
         internal readonly ToolStripStatusLabel L = new ToolStripStatusLabel { TextAlign = ContentAlignment.MiddleLeft };
         PanelSizingMode mode;
         public string Key { get; set; }
-        public string Text { get { return L.Text; } set { L.Text = value; } }
-        public int Width { get { return L.Width; } set { L.AutoSize = false; L.Width = value; } }
-        public PanelSizingMode SizingMode { get { return mode; } set { mode = value; L.Spring = value != PanelSizingMode.Fixed; } }
-        public UIElementBorderStyle BorderStyle { get; set; }
-        public MarqueeInfo MarqueeInfo { get; } = new MarqueeInfo();
+        public string Text { get => L.Text; set => L.Text = value; }
+        public int Width { get => L.Width; set { L.AutoSize = false; L.Width = value; } }
+        public PanelSizingMode SizingMode { get => mode; set { mode = value; L.Spring = value != PanelSizingMode.Fixed; } }
+        public UIElementBorderStyle BorderStyle;
+        public readonly MarqueeInfo MarqueeInfo = new MarqueeInfo();
     }
 
     public class UltraStatusBar : StatusStrip
@@ -104,21 +87,13 @@ namespace Infragistics.Win.UltraWinStatusBar
             SizingGrip = false;
             Panels.Changed = (p, add) => { if (add) Items.Insert(Panels.IndexOf(p), p.L); else Items.Remove(p.L); if (ap != null) Sync(); };
         }
-        public Win.Appearance Appearance
-        {
-            get { return ap ?? (Appearance = new Win.Appearance()); }
-            set { ap = value; value.Changed += (s, e) => Sync(); Sync(); }
-        }
-        void Sync()
-        {
-            Font = AppearanceBase.MakeFont(Font, ap);
-            if (!ap.ForeColor.IsEmpty) ForeColor = ap.ForeColor;
-            foreach (var p in Panels) p.L.TextAlign = AppearanceBase.Align(ContentAlignment.MiddleLeft, ap);
-        }
-        public KeyedList<UltraStatusPanel> Panels { get; } = new KeyedList<UltraStatusPanel>();
-        public UIElementBorderStyle BorderStyle { get; set; }
-        public new UIElementMargins Padding { get; set; }
-        public ViewStyle ViewStyle { get; set; }
+        public Win.Appearance Appearance { get => ap ?? (Appearance = new Win.Appearance()); set { ap = value.Link(this, 0); ap.Changed += (s, e) => Sync(); Sync(); } }
+        void Sync() { foreach (var p in Panels) p.L.TextAlign = AppearanceBase.Align(ContentAlignment.MiddleLeft, ap); }
+        public readonly KeyedList<UltraStatusPanel> Panels = new KeyedList<UltraStatusPanel>();
+        public UIElementBorderStyle BorderStyle;
+        UIElementMargins pad;
+        public new UIElementMargins Padding { get => pad; set { pad = value; base.Padding = value.Value; } }
+        public ViewStyle ViewStyle;
     }
 }
 
@@ -131,11 +106,11 @@ namespace Infragistics.Win.UltraWinTabControl
         internal UltraTabStripControl Owner;
         string text; bool visible = true;
         public string Key { get; set; }
-        public string Text { get { return text; } set { text = value; Owner?.Invalidate(); } }
-        public int Index { get { return Owner == null ? -1 : Owner.Tabs.IndexOf(this); } }
+        public string Text { get => text; set { text = value; Owner?.Invalidate(); } }
+        public int Index => Owner == null ? -1 : Owner.Tabs.IndexOf(this);
         public bool Visible
         {
-            get { return visible; }
+            get => visible;
             set
             {
                 visible = value;
@@ -152,11 +127,7 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab Add(string key, string text) { var t = new UltraTab { Key = key, Text = text }; Add(t); return t; }
     }
 
-    public class ActiveTabChangingEventArgs : CancelEventArgs
-    {
-        public ActiveTabChangingEventArgs(UltraTab tab) { Tab = tab; }
-        public UltraTab Tab { get; }
-    }
+    public class ActiveTabChangingEventArgs : CancelEventArgs { public ActiveTabChangingEventArgs(UltraTab tab) { Tab = tab; } public readonly UltraTab Tab; }
     public delegate void ActiveTabChangingEventHandler(object sender, ActiveTabChangingEventArgs e);
 
     public class UltraTabSharedControlsPage : Panel { }
@@ -165,7 +136,7 @@ namespace Infragistics.Win.UltraWinTabControl
     public class UltraTabStripControl : Control, ISupportInitialize
     {
         UltraTab active;
-        Win.Appearance ap, hotAp;
+        Win.Appearance ap = new Win.Appearance();
         public UltraTabStripControl()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
@@ -177,13 +148,13 @@ namespace Infragistics.Win.UltraWinTabControl
                 Invalidate();
             };
         }
-        public TabsCollection Tabs { get; } = new TabsCollection();
-        public List<Control> SharedControls { get; } = new List<Control>();
-        public UltraTabSharedControlsPage SharedControlsPage { get; set; }
-        public Win.Appearance Appearance { get { return ap ?? (ap = new Win.Appearance()); } set { ap = value; Invalidate(); } }
-        public Win.Appearance HotTrackAppearance { get { return hotAp ?? (hotAp = new Win.Appearance()); } set { hotAp = value; } }
-        public bool HotTrack { get; set; }
-        public UltraTabControlStyle Style { get; set; }
+        public readonly TabsCollection Tabs = new TabsCollection();
+        public readonly List<Control> SharedControls = new List<Control>();
+        public UltraTabSharedControlsPage SharedControlsPage;
+        public Win.Appearance Appearance { get => ap; set { ap = value; Invalidate(); } }
+        public Win.Appearance HotTrackAppearance = new Win.Appearance();
+        public bool HotTrack;
+        public UltraTabControlStyle Style;
         public event ActiveTabChangingEventHandler ActiveTabChanging;
         public void BeginInit() { }
         public void EndInit() { PerformLayout(); }
@@ -191,31 +162,30 @@ namespace Infragistics.Win.UltraWinTabControl
         /// Raises ActiveTabChanging (with the new tab) before the switch; a cancel keeps the old tab.
         public UltraTab ActiveTab
         {
-            get { return active; }
+            get => active;
             set
             {
                 if (value == active) return;
                 var e = new ActiveTabChangingEventArgs(value);
-                if (value != null && ActiveTabChanging != null) ActiveTabChanging(this, e);
+                if (value != null) ActiveTabChanging?.Invoke(this, e);
                 if (e.Cancel) return;
                 active = value;
                 Invalidate();
             }
         }
 
-        Font TabFont { get { return AppearanceBase.MakeFont(Font, ap); } }
-        int HeaderHeight { get { return TabFont.Height + 8; } }
+        Font TabFont => AppearanceBase.MakeFont(Font, ap);
+        int HeaderHeight => TabFont.Height + 8;
 
         IEnumerable<KeyValuePair<Rectangle, UltraTab>> Heads()
         {
             int x = 2;
-            using (var g = CreateGraphics())
-                foreach (var t in Tabs.Where(t => t.Visible))
-                {
-                    int w = TextRenderer.MeasureText(g, t.Text ?? "", TabFont).Width + 16;
-                    yield return new KeyValuePair<Rectangle, UltraTab>(new Rectangle(x, 2, w, HeaderHeight - 2), t);
-                    x += w;
-                }
+            foreach (var t in Tabs.Where(t => t.Visible))
+            {
+                int w = TextRenderer.MeasureText(t.Text ?? "", TabFont).Width + 16;
+                yield return new KeyValuePair<Rectangle, UltraTab>(new Rectangle(x, 2, w, HeaderHeight - 2), t);
+                x += w;
+            }
         }
 
         protected override void OnLayout(LayoutEventArgs e)

@@ -15,22 +15,21 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
     public class ExplorerBarSettings
     {
-        public AppearanceSet AppearancesLarge { get; } = new AppearanceSet();
-        public AppearanceSet AppearancesSmall { get; } = new AppearanceSet();
-        public UIElementBorderStyle HotTrackBorderStyle { get; set; }
-        public ItemStyle Style { get; set; }
-        public DefaultableBoolean UseDefaultImage { get; set; }
-        public int Indent { get; set; }
+        public readonly AppearanceSet AppearancesLarge = new AppearanceSet(), AppearancesSmall = new AppearanceSet();
+        public UIElementBorderStyle HotTrackBorderStyle;
+        public ItemStyle Style;
+        public DefaultableBoolean UseDefaultImage;
+        public int Indent;
     }
 
     public class UltraExplorerBarItem : IKeyed
     {
         string text;
         public string Key { get; set; }
-        public string Text { get { return text; } set { text = value; Group?.Bar?.Changed(); } }
-        public object Tag { get; set; }
+        public string Text { get => text; set { text = value; Group?.Bar?.Changed(); } }
+        public object Tag;
         public UltraExplorerBarGroup Group { get; internal set; }
-        public ExplorerBarSettings Settings { get; } = new ExplorerBarSettings();
+        public readonly ExplorerBarSettings Settings = new ExplorerBarSettings();
     }
 
     public class UltraExplorerBarGroup : IKeyed
@@ -42,24 +41,23 @@ namespace Infragistics.Win.UltraWinExplorerBar
             Items.Changed = (i, add) => { i.Group = add ? this : null; Bar?.Changed(); };
         }
         public string Key { get; set; }
-        public string Text { get { return text; } set { text = value; Bar?.Changed(); } }
-        public bool Visible { get { return visible; } set { visible = value; Bar?.Changed(); } }
-        public bool Expanded { get { return expanded; } set { expanded = value; Bar?.Changed(); } }
-        public KeyedList<UltraExplorerBarItem> Items { get; } = new KeyedList<UltraExplorerBarItem>();
-        public ExplorerBarSettings ItemSettings { get; } = new ExplorerBarSettings();
-        public ExplorerBarSettings Settings { get; } = new ExplorerBarSettings();
+        public string Text { get => text; set { text = value; Bar?.Changed(); } }
+        public bool Visible { get => visible; set { visible = value; Bar?.Changed(); } }
+        public bool Expanded { get => expanded; set { expanded = value; Bar?.Changed(); } }
+        public readonly KeyedList<UltraExplorerBarItem> Items = new KeyedList<UltraExplorerBarItem>();
+        public readonly ExplorerBarSettings ItemSettings = new ExplorerBarSettings(), Settings = new ExplorerBarSettings();
     }
 
     public class ItemEventArgs : EventArgs
     {
         public ItemEventArgs(UltraExplorerBarItem item) { Item = item; }
-        public UltraExplorerBarItem Item { get; }
+        public readonly UltraExplorerBarItem Item;
     }
     public delegate void ItemClickEventHandler(object sender, ItemEventArgs e);
 
     public class UltraExplorerBar : ScrollableControl, ISupportInitialize
     {
-        Appearance ap;
+        Appearance ap = new Appearance();
         object hot;
         UltraExplorerBarItem active;
         public UltraExplorerBar()
@@ -68,14 +66,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
             AutoScroll = true;
             Groups.Changed = (g, add) => { g.Bar = add ? this : null; Changed(); };
         }
-        public Appearance Appearance { get { return ap ?? (ap = new Appearance()); } set { ap = value; Changed(); } }
-        public bool FlatMode { get; set; }
-        public KeyedList<UltraExplorerBarGroup> Groups { get; } = new KeyedList<UltraExplorerBarGroup>();
-        public ExplorerBarSettings GroupSettings { get; } = new ExplorerBarSettings();
-        public UltraExplorerBarStyle Style { get; set; }
-        public UltraExplorerBarViewStyle ViewStyle { get; set; }
-        public int NavigationMaxGroupHeaders { get; set; }
-        public DefaultableBoolean UseLargeGroupHeaderImages { get; set; }
+        public Appearance Appearance { get => ap; set { ap = value; Changed(); } }
+        public bool FlatMode;
+        public readonly KeyedList<UltraExplorerBarGroup> Groups = new KeyedList<UltraExplorerBarGroup>();
+        public readonly ExplorerBarSettings GroupSettings = new ExplorerBarSettings();
+        public UltraExplorerBarStyle Style;
+        public UltraExplorerBarViewStyle ViewStyle;
+        public int NavigationMaxGroupHeaders;
+        public DefaultableBoolean UseLargeGroupHeaderImages;
         public event ItemClickEventHandler ItemClick;
         public void BeginInit() { }
         public void EndInit() { Changed(); }
@@ -87,11 +85,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
             Invalidate();
         }
 
-        AppearanceBase[] GroupLook(UltraExplorerBarGroup g) { return new AppearanceBase[] { g.Settings.AppearancesSmall.Appearance, GroupSettings.AppearancesSmall.Appearance }; }
-        AppearanceBase[] ItemLook(UltraExplorerBarItem i) { return new AppearanceBase[] { i.Settings.AppearancesSmall.Appearance, i.Group.ItemSettings.AppearancesSmall.Appearance, ap }; }
-        static readonly Appearance bold = new Appearance();
-        static UltraExplorerBar() { bold.FontData.Bold = DefaultableBoolean.True; }
-        Font GroupFont(UltraExplorerBarGroup g) { return AppearanceBase.MakeFont(Font, GroupLook(g).Concat(new AppearanceBase[] { ap, bold }).ToArray()); }
+        AppearanceBase[] GroupLook(UltraExplorerBarGroup g) => new AppearanceBase[] { g.Settings.AppearancesSmall.Appearance, GroupSettings.AppearancesSmall.Appearance };
+        AppearanceBase[] ItemLook(UltraExplorerBarItem i) => new AppearanceBase[] { i.Settings.AppearancesSmall.Appearance, i.Group.ItemSettings.AppearancesSmall.Appearance, ap };
+        static readonly Appearance bold = new Appearance { FontData = { Bold = DefaultableBoolean.True } };
+        Font GroupFont(UltraExplorerBarGroup g) => AppearanceBase.MakeFont(Font, GroupLook(g).Concat(new AppearanceBase[] { ap, bold }).ToArray());
 
         /// The layout: one box per visible group header and per item of an expanded group.
         List<KeyValuePair<Rectangle, object>> Boxes()
@@ -188,7 +185,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             if (i == null) return;
             active = i;
             Invalidate();
-            if (ItemClick != null) ItemClick(this, new ItemEventArgs(i));
+            ItemClick?.Invoke(this, new ItemEventArgs(i));
         }
     }
 }

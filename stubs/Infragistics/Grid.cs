@@ -1,7 +1,6 @@
 // STAND-IN for Infragistics.Win.UltraWinGrid: a read-only grid over a DataGridView, filled from a
 // DataSet (its first table) or a DataView, with one band of columns by case-insensitive key.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -19,47 +18,40 @@ namespace Infragistics.Win.UltraWinGrid
     public enum RowConnectorStyle { Default, None }
     public enum ScrollBounds { Default, ScrollToLastItem }
     public enum ScrollStyle { Default, Immediate }
-    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti }
+    public enum HeaderClickAction { Default, SortMulti }
     public enum SelectType { Default, None, Single }
     public enum CellClickAction { Default, CellSelect, RowSelect }
 
     public class UltraGridOverride
     {
-        Appearance active, header;
-        public Appearance ActiveRowAppearance { get { return active ?? (active = new Appearance()); } set { active = value; } }
-        public Appearance HeaderAppearance { get { return header ?? (header = new Appearance()); } set { header = value; } }
-        public AllowColMoving AllowColMoving { get; set; }
-        public AllowColSwapping AllowColSwapping { get; set; }
-        public AllowColSizing AllowColSizing { get; set; }
-        public AllowAddNew AllowAddNew { get; set; }
-        public DefaultableBoolean AllowDelete { get; set; }
-        public DefaultableBoolean AllowUpdate { get; set; }
-        public DefaultableBoolean RowSelectors { get; set; }
-        public RowSizing RowSizing { get; set; }
-        public HeaderClickAction HeaderClickAction { get; set; }
-        public SelectType SelectTypeCell { get; set; }
-        public SelectType SelectTypeCol { get; set; }
-        public SelectType SelectTypeRow { get; set; }
-        public CellClickAction CellClickAction { get; set; }
+        public Appearance ActiveRowAppearance = new Appearance(), HeaderAppearance = new Appearance();
+        public AllowColMoving AllowColMoving;
+        public AllowColSwapping AllowColSwapping;
+        public AllowColSizing AllowColSizing;
+        public AllowAddNew AllowAddNew;
+        public DefaultableBoolean AllowDelete, AllowUpdate, RowSelectors;
+        public RowSizing RowSizing;
+        public HeaderClickAction HeaderClickAction;
+        public SelectType SelectTypeCell, SelectTypeCol, SelectTypeRow;
+        public CellClickAction CellClickAction;
     }
 
     public class UltraGridLayout
     {
-        Appearance ap;
         internal UltraGridLayout(UltraGrid g) { UIElement = new GridElement { G = g }; Bands = new List<UltraGridBand> { new UltraGridBand(g) }; }
-        public Appearance Appearance { get { return ap ?? (ap = new Appearance()); } set { ap = value; } }
-        public UltraGridOverride Override { get; } = new UltraGridOverride();
-        public List<UltraGridBand> Bands { get; }
-        public RowConnectorStyle RowConnectorStyle { get; set; }
-        public ScrollBounds ScrollBounds { get; set; }
-        public ScrollStyle ScrollStyle { get; set; }
-        public UIElement UIElement { get; }
+        public Appearance Appearance = new Appearance();
+        public readonly UltraGridOverride Override = new UltraGridOverride();
+        public readonly List<UltraGridBand> Bands;
+        public RowConnectorStyle RowConnectorStyle;
+        public ScrollBounds ScrollBounds;
+        public ScrollStyle ScrollStyle;
+        public readonly UIElement UIElement;
     }
 
     class GridElement : UIElement
     {
         public UltraGrid G;
-        protected override object[] Contexts { get { return new object[] { G }; } }
+        protected override object[] Contexts => new object[] { G };
         public override UIElement ElementFromPoint(Point p)
         {
             if (!G.ClientRectangle.Contains(p)) return null;
@@ -72,9 +64,9 @@ namespace Infragistics.Win.UltraWinGrid
     public class CellUIElement : UIElement
     {
         internal CellUIElement(UltraGridCell cell) { Cell = cell; }
-        public UltraGridCell Cell { get; }
-        public UltraGridColumn Column { get { return Cell.Column; } }
-        protected override object[] Contexts { get { return new object[] { Cell, Cell.Column, Cell.Row }; } }
+        public readonly UltraGridCell Cell;
+        public UltraGridColumn Column => Cell.Column;
+        protected override object[] Contexts => new object[] { Cell, Cell.Column, Cell.Row };
     }
 
     public class UltraGridBand
@@ -89,7 +81,7 @@ namespace Infragistics.Win.UltraWinGrid
                 g.BaseColumns.Insert(Columns.IndexOf(c), c.C);
             };
         }
-        public ColumnsCollection Columns { get; }
+        public readonly ColumnsCollection Columns;
     }
 
     public class ColumnsCollection : KeyedList<UltraGridColumn>
@@ -106,7 +98,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class ColumnHeader
     {
         internal DataGridViewColumn C;
-        public string Caption { get { return C.HeaderText; } set { C.HeaderText = value; } }
+        public string Caption { get => C.HeaderText; set => C.HeaderText = value; }
     }
 
     public class UltraGridColumn : IKeyed
@@ -114,20 +106,19 @@ namespace Infragistics.Win.UltraWinGrid
         internal readonly DataGridViewColumn C;
         internal readonly bool Bound;
         internal UltraGrid G;
-        Appearance ap;
         internal UltraGridColumn(string key, Type type, bool bound)
         {
-            C = new DataGridViewTextBoxColumn { Name = key, HeaderText = key, ValueType = type, SortMode = DataGridViewColumnSortMode.Programmatic };
+            C = new DataGridViewTextBoxColumn { Name = key, HeaderText = key, ValueType = type, SortMode = DataGridViewColumnSortMode.NotSortable };
             DataType = type; Bound = bound; Header = new ColumnHeader { C = C };
         }
-        public string Key { get { return C.Name; } }
-        public Type DataType { get; set; }
-        public ColumnHeader Header { get; }
-        public Appearance CellAppearance { get { return ap ?? (ap = new Appearance()); } set { ap = value; G?.Invalidate(); } }
-        public int Width { get { return C.Width; } set { C.Width = value; } }
+        public string Key => C.Name;
+        public Type DataType;
+        public readonly ColumnHeader Header;
+        public Appearance CellAppearance = new Appearance();
+        public int Width { get => C.Width; set => C.Width = value; }
         public bool Hidden
         {
-            get { return !C.Visible; }
+            get => !C.Visible;
             set
             {
                 // The current cell may not sit in a hidden column: move it off first, then back.
@@ -144,42 +135,39 @@ namespace Infragistics.Win.UltraWinGrid
         internal readonly DataGridViewRow R;
         readonly UltraGrid g;
         internal UltraGridRow(UltraGrid grid, DataGridViewRow r) { g = grid; R = r; }
-        public int Index { get { return R.Index; } }
-        public bool Selected { get { return R.Selected; } set { R.Selected = value; } }
-        public CellsCollection Cells { get { return new CellsCollection { Row = this, G = g }; } }
+        public int Index => R.Index;
+        public bool Selected { get => R.Selected; set => R.Selected = value; }
+        public CellsCollection Cells => new CellsCollection { Row = this, G = g };
     }
 
     public class CellsCollection
     {
         internal UltraGridRow Row; internal UltraGrid G;
-        public UltraGridCell this[string key] { get { return new UltraGridCell(Row, G.DisplayLayout.Bands[0].Columns[key]); } }
-        public UltraGridCell this[int index] { get { return new UltraGridCell(Row, G.DisplayLayout.Bands[0].Columns[index]); } }
+        public UltraGridCell this[string key] => new UltraGridCell(Row, G.DisplayLayout.Bands[0].Columns[key]);
     }
 
     public class UltraGridCell
     {
         internal UltraGridCell(UltraGridRow row, UltraGridColumn col) { Row = row; Column = col; }
-        public UltraGridRow Row { get; }
-        public UltraGridColumn Column { get; }
-        DataGridViewCell C { get { return Row.R.Cells[Column.C.Index]; } }
-        public object Value { get { return C.Value; } }
-        public string Text { get { object v = C.Value; return v == null || v is DBNull ? "" : v.ToString(); } }
-        public string ToolTipText { get { return C.ToolTipText; } set { C.ToolTipText = value; } }
+        public readonly UltraGridRow Row;
+        public readonly UltraGridColumn Column;
+        DataGridViewCell C => Row.R.Cells[Column.C.Index];
+        public object Value => C.Value;
+        public string Text => C.Value == null || C.Value is DBNull ? "" : C.Value.ToString();
+        public string ToolTipText { get => C.ToolTipText; set => C.ToolTipText = value; }
     }
 
-    public class RowsCollection : IEnumerable<UltraGridRow>
+    public class RowsCollection
     {
         internal UltraGrid G;
-        public int Count { get { return G.BaseRows.Count; } }
-        public UltraGridRow this[int index] { get { return G.Wrap(G.BaseRows[index]); } }
-        public IEnumerator<UltraGridRow> GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        public int Count => G.BaseRows.Count;
+        public UltraGridRow this[int index] => G.Wrap(G.BaseRows[index]);
     }
 
     public class InitializeLayoutEventArgs : EventArgs
     {
         public InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; }
-        public UltraGridLayout Layout { get; }
+        public readonly UltraGridLayout Layout;
     }
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
 
@@ -200,27 +188,27 @@ namespace Infragistics.Win.UltraWinGrid
             BackgroundColor = Color.White;
         }
 
-        public UltraGridLayout DisplayLayout { get; }
-        public new RowsCollection Rows { get; }
-        internal DataGridViewRowCollection BaseRows { get { return base.Rows; } }
-        internal DataGridViewColumnCollection BaseColumns { get { return base.Columns; } }
-        List<UltraGridColumn> Cols { get { return DisplayLayout.Bands[0].Columns.ToList(); } }
+        public readonly UltraGridLayout DisplayLayout;
+        public new readonly RowsCollection Rows;
+        internal DataGridViewRowCollection BaseRows => base.Rows;
+        internal DataGridViewColumnCollection BaseColumns => base.Columns;
+        List<UltraGridColumn> Cols => DisplayLayout.Bands[0].Columns.ToList();
         public event InitializeLayoutEventHandler InitializeLayout;
         public event UIElementEventHandler MouseEnterElement;
 
         public new object DataSource
         {
-            get { return source; }
+            get => source;
             set { source = value; Bind(); }
         }
-        public void DataBind() { Bind(); }
+        public void DataBind() => Bind();
 
         /// Rebuilds the rows (and bound columns) when the data changed since the last binding.
         public override void Refresh() { if (dirty) Bind(); base.Refresh(); }
 
         public UltraGridRow ActiveRow
         {
-            get { return CurrentRow == null ? null : Wrap(CurrentRow); }
+            get => CurrentRow == null ? null : Wrap(CurrentRow);
             set
             {
                 var c = value == null ? null : Cols.FirstOrDefault(x => !x.Hidden);
@@ -228,10 +216,9 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        internal UltraGridRow Wrap(DataGridViewRow r) { return r.Tag as UltraGridRow ?? (UltraGridRow)(r.Tag = new UltraGridRow(this, r)); }
-        internal UltraGridCell Cell(int row, int col) { return new UltraGridCell(Wrap(base.Rows[row]), Cols[col]); }
-
-        void OnListChanged(object s, ListChangedEventArgs e) { dirty = true; }
+        internal UltraGridRow Wrap(DataGridViewRow r) => r.Tag as UltraGridRow ?? (UltraGridRow)(r.Tag = new UltraGridRow(this, r));
+        internal UltraGridCell Cell(int row, int col) => new UltraGridCell(Wrap(base.Rows[row]), Cols[col]);
+        void OnListChanged(object s, ListChangedEventArgs e) => dirty = true;
 
         void Bind()
         {
@@ -258,13 +245,9 @@ namespace Infragistics.Win.UltraWinGrid
                 var list = Cols;
                 foreach (DataRowView r in view)
                     base.Rows.Add(list.Select(c => c.Bound ? r[c.Key] : null).ToArray());
-                foreach (var c in cols) c.C.HeaderCell.SortGlyphDirection = SortOrder.None;
-                string[] sort = view.Sort.Split(' ');
-                var sc = cols[sort[0].Trim('[', ']')];
-                if (sc != null) sc.C.HeaderCell.SortGlyphDirection = sort.Length > 1 && sort[1].StartsWith("D", StringComparison.OrdinalIgnoreCase) ? SortOrder.Descending : SortOrder.Ascending;
             }
             if (base.Rows.Count > 0) ActiveRow = Rows[Math.Min(active, base.Rows.Count - 1)];
-            if (InitializeLayout != null) InitializeLayout(this, new InitializeLayoutEventArgs(DisplayLayout));
+            InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -276,22 +259,12 @@ namespace Infragistics.Win.UltraWinGrid
             base.OnPaint(e);
         }
 
-        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
-        {
-            base.OnColumnHeaderMouseClick(e);
-            var h = DisplayLayout.Override.HeaderClickAction;
-            var c = Cols[e.ColumnIndex];
-            if (view == null || !c.Bound || (h != HeaderClickAction.SortMulti && h != HeaderClickAction.SortSingle)) return;
-            view.Sort = "[" + c.Key + "]" + (c.C.HeaderCell.SortGlyphDirection == SortOrder.Ascending ? " DESC" : "");
-            Bind();
-        }
-
         protected override void OnCellMouseEnter(DataGridViewCellEventArgs e)
         {
             base.OnCellMouseEnter(e);
             if (e.RowIndex < 0 || e.ColumnIndex < 0) { Cursor = Cursors.Default; return; }
             Cursor = Cols[e.ColumnIndex].CellAppearance.Cursor ?? Cursors.Default;
-            if (MouseEnterElement != null) MouseEnterElement(this, new UIElementEventArgs(new CellUIElement(Cell(e.RowIndex, e.ColumnIndex))));
+            MouseEnterElement?.Invoke(this, new UIElementEventArgs(new CellUIElement(Cell(e.RowIndex, e.ColumnIndex))));
         }
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)

@@ -22,24 +22,19 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         internal ToolBase Tool;
         string caption; bool visible = true;
-        public string Caption { get { return caption; } set { caption = value; Tool.Update(); } }
-        public bool Visible { get { return visible; } set { visible = value; Tool.Update(); } }
-        public ToolDisplayStyle DisplayStyle { get; set; }
-        public AppearanceSet AppearancesLarge { get; } = new AppearanceSet();
-        public AppearanceSet AppearancesSmall { get; } = new AppearanceSet();
-        public int MaxWidth { get; set; }
-        public int Width { get; set; }
+        public string Caption { get => caption; set { caption = value; Tool.Update(); } }
+        public bool Visible { get => visible; set { visible = value; Tool.Update(); } }
+        public ToolDisplayStyle DisplayStyle;
+        public readonly AppearanceSet AppearancesLarge = new AppearanceSet(), AppearancesSmall = new AppearanceSet();
+        public int MaxWidth, Width;
     }
 
     public class InstanceProps
     {
-        public bool IsFirstInGroup { get; set; }
-        public DefaultableBoolean Visible { get; set; }
-        public AppearanceSet AppearancesLarge { get; } = new AppearanceSet();
-        public AppearanceSet AppearancesSmall { get; } = new AppearanceSet();
-        public int MaxWidth { get; set; }
-        public int MinWidth { get; set; }
-        public int Width { get; set; }
+        public bool IsFirstInGroup;
+        public DefaultableBoolean Visible;
+        public readonly AppearanceSet AppearancesLarge = new AppearanceSet(), AppearancesSmall = new AppearanceSet();
+        public int MaxWidth, MinWidth, Width;
     }
 
     public abstract class ToolBase : IKeyed
@@ -55,60 +50,34 @@ namespace Infragistics.Win.UltraWinToolbars
     public class ButtonTool : ToolBase { public ButtonTool(string key) : base(key) { } }
     public class LabelTool : ToolBase { public LabelTool(string key) : base(key) { } }
     public class TextBoxTool : ToolBase { public TextBoxTool(string key) : base(key) { } }
-    public class ComboBoxTool : ToolBase
-    {
-        public ComboBoxTool(string key) : base(key) { }
-        public ValueList ValueList { get; set; }
-    }
-    public class ControlContainerTool : ToolBase
-    {
-        public ControlContainerTool(string key) : base(key) { }
-        public Control Control { get; set; }
-    }
+    public class ComboBoxTool : ToolBase { public ComboBoxTool(string key) : base(key) { } public ValueList ValueList; }
+    public class ControlContainerTool : ToolBase { public ControlContainerTool(string key) : base(key) { } public Control Control; }
     public class StateButtonTool : ToolBase
     {
         bool check;
         public StateButtonTool(string key, string optionSetKey) : base(key) { OptionSetKey = optionSetKey; }
-        public string OptionSetKey { get; set; }
-        public StateButtonMenuDisplayStyle MenuDisplayStyle { get; set; }
-        public bool Checked { get { return check; } set { check = value; Update(); } }
+        public string OptionSetKey;
+        public StateButtonMenuDisplayStyle MenuDisplayStyle;
+        public bool Checked { get => check; set { check = value; Update(); } }
     }
-    public class PopupMenuSettings
-    {
-        public DefaultableBoolean IsSideStripVisible { get; set; }
-        public PopupStyle PopupStyle { get; set; }
-        public Appearance SideStripAppearance { get; set; }
-    }
+    public class PopupMenuSettings { public DefaultableBoolean IsSideStripVisible; public PopupStyle PopupStyle; public Appearance SideStripAppearance; }
     public class PopupMenuTool : ToolBase
     {
         public PopupMenuTool(string key) : base(key) { }
-        public KeyedList<ToolBase> Tools { get; } = new KeyedList<ToolBase>();
-        public PopupMenuSettings Settings { get; } = new PopupMenuSettings();
+        public readonly KeyedList<ToolBase> Tools = new KeyedList<ToolBase>();
+        public readonly PopupMenuSettings Settings = new PopupMenuSettings();
     }
 
-    public class OptionSet
-    {
-        public OptionSet(string key) { Key = key; }
-        public string Key { get; }
-    }
+    public class OptionSet { public OptionSet(string key) { Key = key; } public readonly string Key; }
 
     public class ToolbarSettings
     {
-        Appearance ap, hot;
-        public DefaultableBoolean AllowCustomize { get; set; }
-        public DefaultableBoolean AllowDockBottom { get; set; }
-        public DefaultableBoolean AllowDockLeft { get; set; }
-        public DefaultableBoolean AllowDockRight { get; set; }
-        public DefaultableBoolean AllowDockTop { get; set; }
-        public DefaultableBoolean AllowFloating { get; set; }
-        public DefaultableBoolean AllowHiding { get; set; }
-        public DefaultableBoolean FillEntireRow { get; set; }
-        public UIElementBorderStyle BorderStyleDocked { get; set; }
-        public TextPlacement CaptionPlacement { get; set; }
-        public GrabHandleStyle GrabHandleStyle { get; set; }
-        public ToolDisplayStyle ToolDisplayStyle { get; set; }
-        public Appearance Appearance { get { return ap ?? (ap = new Appearance()); } set { ap = value; } }
-        public Appearance HotTrackAppearance { get { return hot ?? (hot = new Appearance()); } set { hot = value; } }
+        public DefaultableBoolean AllowCustomize, AllowDockBottom, AllowDockLeft, AllowDockRight, AllowDockTop, AllowFloating, AllowHiding, FillEntireRow;
+        public UIElementBorderStyle BorderStyleDocked;
+        public TextPlacement CaptionPlacement;
+        public GrabHandleStyle GrabHandleStyle;
+        public ToolDisplayStyle ToolDisplayStyle;
+        public Appearance Appearance = new Appearance(), HotTrackAppearance = new Appearance();
     }
 
     public class UltraToolbar : IKeyed
@@ -118,27 +87,21 @@ namespace Infragistics.Win.UltraWinToolbars
         internal UltraToolbarsManager Manager;
         public UltraToolbar(string key) { Key = key; }
         public string Key { get; }
-        public string Text { get; set; }
-        public bool IsMainMenuBar { get; set; }
-        public int DockedColumn { get; set; }
-        public int DockedRow { get; set; }
-        public Point FloatingLocation { get; set; }
-        public Size FloatingSize { get; set; }
-        public bool ShowInToolbarList { get; set; }
-        public ToolbarSettings Settings { get; } = new ToolbarSettings();
-        public KeyedList<ToolBase> Tools { get; } = new KeyedList<ToolBase>();
+        public string Text;
+        public bool IsMainMenuBar, ShowInToolbarList;
+        public int DockedColumn, DockedRow;
+        public Point FloatingLocation;
+        public Size FloatingSize;
+        public readonly ToolbarSettings Settings = new ToolbarSettings();
+        public readonly KeyedList<ToolBase> Tools = new KeyedList<ToolBase>();
         public bool Visible
         {
-            get { return visible; }
+            get => visible;
             set { visible = value; if (Strip != null) { Strip.Visible = value; Manager.Relayout(); } }
         }
     }
 
-    public class ToolEventArgs : EventArgs
-    {
-        public ToolEventArgs(ToolBase tool) { Tool = tool; }
-        public ToolBase Tool { get; }
-    }
+    public class ToolEventArgs : EventArgs { public ToolEventArgs(ToolBase tool) { Tool = tool; } public readonly ToolBase Tool; }
     public class ToolClickEventArgs : ToolEventArgs { public ToolClickEventArgs(ToolBase tool) : base(tool) { } }
     public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
 
@@ -147,11 +110,11 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         DockedPosition pos;
         public UltraToolbarsDockArea() { Dock = DockStyle.Top; }
-        public UltraToolbarsManager ToolbarsManager { get; set; }
+        public UltraToolbarsManager ToolbarsManager;
         public DockedPosition DockedPosition
         {
-            get { return pos; }
-            set { pos = value; Dock = value == DockedPosition.Top ? DockStyle.Top : value == DockedPosition.Bottom ? DockStyle.Bottom : value == DockedPosition.Left ? DockStyle.Left : DockStyle.Right; }
+            get => pos;
+            set { pos = value; Dock = new[] { DockStyle.Top, DockStyle.Bottom, DockStyle.Left, DockStyle.Right }[(int)value]; }
         }
     }
 
@@ -159,23 +122,18 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         class Inst { public ToolBase Tool, Root; public UltraToolbar Bar; public bool Menu; }
         Control host;
-        public UltraToolbarsManager() { }
-        public UltraToolbarsManager(IContainer container) { container.Add(this); }
-        public int DesignerFlags { get; set; }
-        public Control DockWithinContainer { get; set; }
-        public bool LockToolbars { get; set; }
-        public bool MdiMergeable { get; set; }
-        public MenuAnimationStyle MenuAnimationStyle { get; set; }
-        public List<OptionSet> OptionSets { get; } = new List<OptionSet>();
-        public RuntimeCustomizationOptions RuntimeCustomizationOptions { get; set; }
-        public int ShowFullMenusDelay { get; set; }
-        public DefaultableBoolean ShowMenuShadows { get; set; }
-        public bool ShowToolTips { get; set; }
-        public ToolbarStyle Style { get; set; }
-        public bool UseLargeImagesOnToolbar { get; set; }
-        public ToolbarSettings ToolbarSettings { get; } = new ToolbarSettings();
-        public KeyedList<ToolBase> Tools { get; } = new KeyedList<ToolBase>();
-        public KeyedList<UltraToolbar> Toolbars { get; } = new KeyedList<UltraToolbar>();
+        public UltraToolbarsManager(IContainer container = null) { container?.Add(this); }
+        public int DesignerFlags, ShowFullMenusDelay;
+        public Control DockWithinContainer;
+        public bool LockToolbars, MdiMergeable, UseLargeImagesOnToolbar, ShowToolTips = true;
+        public MenuAnimationStyle MenuAnimationStyle;
+        public RuntimeCustomizationOptions RuntimeCustomizationOptions;
+        public DefaultableBoolean ShowMenuShadows;
+        public ToolbarStyle Style;
+        public readonly List<OptionSet> OptionSets = new List<OptionSet>();
+        public readonly ToolbarSettings ToolbarSettings = new ToolbarSettings();
+        public readonly KeyedList<ToolBase> Tools = new KeyedList<ToolBase>();
+        public readonly KeyedList<UltraToolbar> Toolbars = new KeyedList<UltraToolbar>();
         public event ToolClickEventHandler ToolClick;
 
         public void BeginInit() { }
@@ -192,7 +150,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 ToolStrip s = bar.IsMainMenuBar ? new MenuStrip() : new ToolStrip();
                 s.GripStyle = ToolStripGripStyle.Hidden;
                 s.Dock = DockStyle.Top;
-                s.Renderer = new Renderer { Back = bar.Settings.Appearance, Hot = bar.Settings.HotTrackAppearance };
+                s.Renderer = new Renderer { Back = bar.Settings.Appearance };
                 s.Font = AppearanceBase.MakeFont(s.Font, bar.Settings.Appearance, ToolbarSettings.Appearance);
                 s.Text = bar.Text;
                 foreach (ToolBase t in bar.Tools) Add(s.Items, t, bar, false);
@@ -217,27 +175,27 @@ namespace Infragistics.Win.UltraWinToolbars
             if (tool.InstanceProps.IsFirstInGroup && items.Count > 0) items.Add(new ToolStripSeparator());
             ToolBase root = Tools[tool.Key] ?? tool;
             ToolStripItem it;
-            if (root is PopupMenuTool)
+            if (root is PopupMenuTool pm)
             {
                 var mi = new ToolStripMenuItem();
-                foreach (ToolBase t in ((PopupMenuTool)root).Tools) Add(mi.DropDownItems, t, bar, true);
+                foreach (ToolBase t in pm.Tools) Add(mi.DropDownItems, t, bar, true);
                 it = mi;
             }
             else if (menu) it = new ToolStripMenuItem();
             else if (root is LabelTool) it = new ToolStripLabel();
             else if (root is TextBoxTool) it = new TextItem();
-            else if (root is ComboBoxTool)
+            else if (root is ComboBoxTool ct)
             {
                 var cb = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-                var vl = ((ComboBoxTool)root).ValueList ?? ((ComboBoxTool)tool).ValueList;
+                var vl = ct.ValueList ?? ((ComboBoxTool)tool).ValueList;
                 if (vl != null) foreach (var v in vl.ValueListItems) cb.Items.Add(v.DisplayText);
                 if (cb.Items.Count > 0) cb.SelectedIndex = 0;
                 it = cb;
             }
-            else if (root is ControlContainerTool && ((ControlContainerTool)root).Control != null)
+            else if (root is ControlContainerTool cct && cct.Control != null)
             {
                 // As wide as the tool says (within its min and max), as high as the control.
-                Control c = ((ControlContainerTool)root).Control;
+                Control c = cct.Control;
                 InstanceProps ip = tool.InstanceProps;
                 int cw = ip.Width > 0 ? ip.Width : root.SharedProps.Width > 0 ? root.SharedProps.Width : c.Width;
                 int max = ip.MaxWidth > 0 ? ip.MaxWidth : root.SharedProps.MaxWidth;
@@ -277,11 +235,12 @@ namespace Infragistics.Win.UltraWinToolbars
             it.Image = showImg ? img : null;
             it.ImageScaling = onBar ? ToolStripItemImageScaling.None : ToolStripItemImageScaling.SizeToFit;
             it.DisplayStyle = showImg && showText ? ToolStripItemDisplayStyle.ImageAndText : showImg ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
-            it.ToolTipText = text.Replace("&", "");
+            it.AutoToolTip = false;
+            it.ToolTipText = ShowToolTips ? text.Replace("&", "") : null;
             if (onBar && showImg && showText) it.TextImageRelation = TextImageRelation.ImageAboveText;
-            var st = n.Root as StateButtonTool;
-            if (st != null && it is ToolStripButton) ((ToolStripButton)it).Checked = st.Checked;
-            if (st != null && it is ToolStripMenuItem) ((ToolStripMenuItem)it).Checked = st.Checked;
+            bool check = n.Root is StateButtonTool st && st.Checked;
+            if (it is ToolStripButton b) b.Checked = check;
+            if (it is ToolStripMenuItem m) m.Checked = check;
         }
 
         void OnClick(ToolBase tool, ToolBase root)
@@ -290,40 +249,30 @@ namespace Infragistics.Win.UltraWinToolbars
             if (st != null && !string.IsNullOrEmpty(st.OptionSetKey))
                 foreach (var o in Tools.OfType<StateButtonTool>().Where(o => o.OptionSetKey == st.OptionSetKey)) o.Checked = o == st;
             else if (st != null) st.Checked = !st.Checked;
-            if (ToolClick != null) ToolClick(this, new ToolClickEventArgs(tool));
+            ToolClick?.Invoke(this, new ToolClickEventArgs(tool));
         }
 
         // Mono measures a hosted text box as 0 wide: it takes its set width.
         class TextItem : ToolStripTextBox
         {
-            public override Size GetPreferredSize(Size c) { return new Size(Width, base.GetPreferredSize(c).Height); }
+            public override Size GetPreferredSize(Size c) => new Size(Width, base.GetPreferredSize(c).Height);
         }
 
         class Host : ToolStripControlHost
         {
             public Size Pref;
             public Host(Control c) : base(c) { }
-            public override Size GetPreferredSize(Size c) { return Pref; }
+            public override Size GetPreferredSize(Size c) => Pref;
         }
 
-        /// Draws a strip's background and hot items in the appearances' colours.
+        /// Draws a strip's background in its appearance's colours.
         class Renderer : ToolStripProfessionalRenderer
         {
-            public AppearanceBase Back, Hot;
+            public AppearanceBase Back;
             protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
             {
                 if (e.ToolStrip is ToolStripDropDown || !AppearanceBase.Fill(e.Graphics, new Rectangle(Point.Empty, e.ToolStrip.Size), Back))
                     base.OnRenderToolStripBackground(e);
-            }
-            protected override void OnRenderButtonBackground(ToolStripItemRenderEventArgs e)
-            {
-                if (!(e.Item.Selected || e.Item.Pressed || ((ToolStripButton)e.Item).Checked) || !AppearanceBase.Fill(e.Graphics, new Rectangle(Point.Empty, e.Item.Size), Hot))
-                    base.OnRenderButtonBackground(e);
-            }
-            protected override void OnRenderMenuItemBackground(ToolStripItemRenderEventArgs e)
-            {
-                if (!e.Item.IsOnDropDown && (e.Item.Selected || e.Item.Pressed) && AppearanceBase.Fill(e.Graphics, new Rectangle(Point.Empty, e.Item.Size), Hot)) return;
-                base.OnRenderMenuItemBackground(e);
             }
         }
     }

@@ -23,18 +23,14 @@ namespace Infragistics.Win
     {
         internal AppearanceBase Owner;
         string name; float size; DefaultableBoolean bold, italic, underline;
-        public string Name { get { return name; } set { name = value; Owner.Touch(); } }
-        public float SizeInPoints { get { return size; } set { size = value; Owner.Touch(); } }
-        public DefaultableBoolean Bold { get { return bold; } set { bold = value; Owner.Touch(); } }
-        public DefaultableBoolean Italic { get { return italic; } set { italic = value; Owner.Touch(); } }
-        public DefaultableBoolean Underline { get { return underline; } set { underline = value; Owner.Touch(); } }
-        public string BoldAsString { get { return bold.ToString(); } set { Bold = ToDB(value); } }
-        public string ItalicAsString { get { return italic.ToString(); } set { Italic = ToDB(value); } }
-        static DefaultableBoolean ToDB(string s)
-        {
-            return string.Equals(s, "True", StringComparison.OrdinalIgnoreCase) ? DefaultableBoolean.True
-                : string.Equals(s, "False", StringComparison.OrdinalIgnoreCase) ? DefaultableBoolean.False : DefaultableBoolean.Default;
-        }
+        public string Name { get => name; set => Owner.Set(ref name, value); }
+        public float SizeInPoints { get => size; set => Owner.Set(ref size, value); }
+        public DefaultableBoolean Bold { get => bold; set => Owner.Set(ref bold, value); }
+        public DefaultableBoolean Italic { get => italic; set => Owner.Set(ref italic, value); }
+        public DefaultableBoolean Underline { get => underline; set => Owner.Set(ref underline, value); }
+        public string BoldAsString { get => bold.ToString(); set => Bold = ToDB(value); }
+        public string ItalicAsString { get => italic.ToString(); set => Italic = ToDB(value); }
+        static DefaultableBoolean ToDB(string s) => Enum.TryParse(s, true, out DefaultableBoolean b) ? b : DefaultableBoolean.Default;
     }
 
     /// Appearance values; an empty colour, null image or Default enum means "not set".
@@ -43,35 +39,34 @@ namespace Infragistics.Win
         Color back, back2, border, fore; GradientStyle grad; Alpha borderAlpha, foreAlpha;
         object image; HAlign imageH, textH; VAlign textV; Cursor cursor;
         internal event EventHandler Changed;
-        internal void Touch() { if (Changed != null) Changed(this, EventArgs.Empty); }
+        internal void Set<T>(ref T field, T value) { field = value; Changed?.Invoke(this, EventArgs.Empty); }
         protected AppearanceBase() { FontData = new FontData { Owner = this }; }
         public FontData FontData { get; }
-        public Color BackColor { get { return back; } set { back = value; Touch(); } }
-        public Color BackColor2 { get { return back2; } set { back2 = value; Touch(); } }
-        public GradientStyle BackGradientStyle { get { return grad; } set { grad = value; Touch(); } }
-        public Color BorderColor { get { return border; } set { border = value; Touch(); } }
-        public Alpha BorderAlpha { get { return borderAlpha; } set { borderAlpha = value; Touch(); } }
-        public Color ForeColor { get { return fore; } set { fore = value; Touch(); } }
-        public Alpha ForegroundAlpha { get { return foreAlpha; } set { foreAlpha = value; Touch(); } }
-        public object Image { get { return image; } set { image = value; Touch(); } }
-        public HAlign ImageHAlign { get { return imageH; } set { imageH = value; Touch(); } }
-        public HAlign TextHAlign { get { return textH; } set { textH = value; Touch(); } }
-        public VAlign TextVAlign { get { return textV; } set { textV = value; Touch(); } }
-        public Cursor Cursor { get { return cursor; } set { cursor = value; Touch(); } }
+        public Color BackColor { get => back; set => Set(ref back, value); }
+        public Color BackColor2 { get => back2; set => Set(ref back2, value); }
+        public GradientStyle BackGradientStyle { get => grad; set => Set(ref grad, value); }
+        public Color BorderColor { get => border; set => Set(ref border, value); }
+        public Alpha BorderAlpha { get => borderAlpha; set => Set(ref borderAlpha, value); }
+        public Color ForeColor { get => fore; set => Set(ref fore, value); }
+        public Alpha ForegroundAlpha { get => foreAlpha; set => Set(ref foreAlpha, value); }
+        public object Image { get => image; set => Set(ref image, value); }
+        public HAlign ImageHAlign { get => imageH; set => Set(ref imageH, value); }
+        public HAlign TextHAlign { get => textH; set => Set(ref textH, value); }
+        public VAlign TextVAlign { get => textV; set => Set(ref textV, value); }
+        public Cursor Cursor { get => cursor; set => Set(ref cursor, value); }
 
         // Resolution helpers: the first appearance that sets a value wins.
-        static T First<T>(IEnumerable<AppearanceBase> a, Func<AppearanceBase, T> f, Func<T, bool> set)
+        static T First<T>(AppearanceBase[] a, Func<AppearanceBase, T> f, Func<T, bool> set)
         {
             foreach (var x in a) if (x != null && set(f(x))) return f(x);
             return default(T);
         }
-        internal static Color Back(params AppearanceBase[] a) { return First(a, x => x.BackColor, c => !c.IsEmpty); }
-        internal static Color Fore(params AppearanceBase[] a) { return First(a, x => x.ForeColor, c => !c.IsEmpty); }
-        internal static HAlign HAlignOf(params AppearanceBase[] a) { return First(a, x => x.TextHAlign, h => h != HAlign.Default); }
+        internal static Color Back(params AppearanceBase[] a) => First(a, x => x.BackColor, c => !c.IsEmpty);
+        internal static Color Fore(params AppearanceBase[] a) => First(a, x => x.ForeColor, c => !c.IsEmpty);
         internal static Image Img(params AppearanceBase[] a)
         {
             object o = First(a, x => x.Image, i => i is Image || i is Icon);
-            return o is Icon ? ((Icon)o).ToBitmap() : o as Image;
+            return o is Icon ic ? ic.ToBitmap() : o as Image;
         }
         static readonly Dictionary<string, Font> fonts = new Dictionary<string, Font>();
         internal static Font MakeFont(Font f, params AppearanceBase[] a)
@@ -80,23 +75,20 @@ namespace Infragistics.Win
             float size = First(a, x => x.FontData.SizeInPoints, s => s > 0);
             if (size <= 0) size = f.SizeInPoints;
             FontStyle st = f.Style;
-            st = Flag(st, FontStyle.Bold, First(a, x => x.FontData.Bold, b => b != DefaultableBoolean.Default));
-            st = Flag(st, FontStyle.Italic, First(a, x => x.FontData.Italic, b => b != DefaultableBoolean.Default));
-            st = Flag(st, FontStyle.Underline, First(a, x => x.FontData.Underline, b => b != DefaultableBoolean.Default));
+            st = Flag(st, FontStyle.Bold, First(a, x => x.FontData.Bold, b => b != 0));
+            st = Flag(st, FontStyle.Italic, First(a, x => x.FontData.Italic, b => b != 0));
+            st = Flag(st, FontStyle.Underline, First(a, x => x.FontData.Underline, b => b != 0));
             if (name == f.Name && size == f.SizeInPoints && st == f.Style) return f;
             string k = name + "|" + size + "|" + st;
-            Font r;
-            if (!fonts.TryGetValue(k, out r)) fonts[k] = r = new Font(name, size, st, GraphicsUnit.Point);
+            if (!fonts.TryGetValue(k, out Font r)) fonts[k] = r = new Font(name, size, st, GraphicsUnit.Point);
             return r;
         }
-        static FontStyle Flag(FontStyle s, FontStyle f, DefaultableBoolean b)
-        {
-            return b == DefaultableBoolean.True ? s | f : b == DefaultableBoolean.False ? s & ~f : s;
-        }
+        static FontStyle Flag(FontStyle s, FontStyle f, DefaultableBoolean b) =>
+            b == DefaultableBoolean.True ? s | f : b == DefaultableBoolean.False ? s & ~f : s;
         internal static ContentAlignment Align(ContentAlignment def, params AppearanceBase[] a)
         {
-            HAlign h = HAlignOf(a);
-            VAlign v = First(a, x => x.TextVAlign, t => t != VAlign.Default);
+            HAlign h = First(a, x => x.TextHAlign, t => t != 0);
+            VAlign v = First(a, x => x.TextVAlign, t => t != 0);
             int b = (int)Math.Round(Math.Log((int)def, 2));
             int col = h == HAlign.Default ? b % 4 : (int)h - 1, row = v == VAlign.Default ? b / 4 : (int)v - 1;
             return (ContentAlignment)(1 << (row * 4 + col));
@@ -115,13 +107,20 @@ namespace Infragistics.Win
             }
             return true;
         }
-        /// The cheap parts on a plain control: colours, font, cursor.
-        internal void ApplyTo(Control c)
+        /// Applies the cheap parts (colours, font, cursor, text alignment) to a plain control, now
+        /// and on each later change.
+        internal Appearance Link(Control c, ContentAlignment align)
         {
-            if (!BackColor.IsEmpty) try { c.BackColor = BackColor; } catch (ArgumentException) { }
-            if (!ForeColor.IsEmpty) c.ForeColor = ForeColor;
-            c.Font = MakeFont(c.Font, this);
-            if (Cursor != null) c.Cursor = Cursor;
+            EventHandler apply = (s, e) =>
+            {
+                if (!BackColor.IsEmpty) try { c.BackColor = BackColor; } catch (ArgumentException) { }
+                if (!ForeColor.IsEmpty) c.ForeColor = ForeColor;
+                c.Font = MakeFont(c.Font, this);
+                if (Cursor != null) c.Cursor = Cursor;
+                if (c is ButtonBase b) b.TextAlign = Align(align, this);
+            };
+            Changed += apply; apply(null, null);
+            return (Appearance)this;
         }
     }
 
@@ -130,11 +129,10 @@ namespace Infragistics.Win
     /// The normal, hot-tracked, pressed and active appearances of an element.
     public class AppearanceSet
     {
-        Appearance a, hot, pressed, active;
-        public Appearance Appearance { get { return a ?? (a = new Appearance()); } set { a = value; } }
-        public Appearance HotTrackAppearance { get { return hot ?? (hot = new Appearance()); } set { hot = value; } }
-        public Appearance PressedAppearance { get { return pressed ?? (pressed = new Appearance()); } set { pressed = value; } }
-        public Appearance ActiveAppearance { get { return active ?? (active = new Appearance()); } set { active = value; } }
+        public Appearance Appearance { get; set; } = new Appearance();
+        public Appearance HotTrackAppearance { get; set; } = new Appearance();
+        public Appearance PressedAppearance { get; set; } = new Appearance();
+        public Appearance ActiveAppearance { get; set; } = new Appearance();
     }
 
     public interface IKeyed { string Key { get; } }
@@ -143,21 +141,20 @@ namespace Infragistics.Win
     public class KeyedList<T> : Collection<T> where T : class, IKeyed
     {
         internal Action<T, bool> Changed;
-        public T this[string key] { get { return this.FirstOrDefault(x => string.Equals(x.Key, key, StringComparison.OrdinalIgnoreCase)); } }
-        public int IndexOf(string key) { T x = this[key]; return x == null ? -1 : IndexOf(x); }
+        public T this[string key] => this.FirstOrDefault(x => string.Equals(x.Key, key, StringComparison.OrdinalIgnoreCase));
+        public int IndexOf(string key) => this[key] == null ? -1 : IndexOf(this[key]);
         public void AddRange(T[] items) { foreach (T x in items) Add(x); }
-        protected override void InsertItem(int i, T x) { base.InsertItem(i, x); if (Changed != null) Changed(x, true); }
-        protected override void RemoveItem(int i) { T x = this[i]; base.RemoveItem(i); if (Changed != null) Changed(x, false); }
-        protected override void ClearItems() { var all = this.ToList(); base.ClearItems(); if (Changed != null) foreach (T x in all) Changed(x, false); }
-        protected override void SetItem(int i, T x) { RemoveItem(i); InsertItem(i, x); }
+        protected override void InsertItem(int i, T x) { base.InsertItem(i, x); Changed?.Invoke(x, true); }
+        protected override void RemoveItem(int i) { T x = this[i]; base.RemoveItem(i); Changed?.Invoke(x, false); }
+        protected override void ClearItems() { var all = this.ToList(); base.ClearItems(); foreach (T x in all) Changed?.Invoke(x, false); }
     }
 
     /// An area of a control; GetContext gives the object shown there, if it is of the asked type.
     public class UIElement
     {
-        protected virtual object[] Contexts { get { return new object[0]; } }
-        public virtual UIElement ElementFromPoint(Point point) { return null; }
-        public object GetContext(Type type) { return Contexts.FirstOrDefault(c => c != null && type.IsInstanceOfType(c)); }
+        protected virtual object[] Contexts => new object[0];
+        public virtual UIElement ElementFromPoint(Point point) => null;
+        public object GetContext(Type type) => Contexts.FirstOrDefault(c => c != null && type.IsInstanceOfType(c));
     }
 
     public class UIElementEventArgs : EventArgs
@@ -167,16 +164,11 @@ namespace Infragistics.Win
     }
     public delegate void UIElementEventHandler(object sender, UIElementEventArgs e);
 
-    public class ValueListItem
-    {
-        public object DataValue { get; set; }
-        public string DisplayText { get; set; }
-    }
+    public class ValueListItem { public object DataValue; public string DisplayText; }
     public class ValueList
     {
-        public ValueList() { }
-        public ValueList(int key) { }
-        public int DropDownListMinWidth { get; set; }
+        public ValueList(int key = 0) { }
+        public int DropDownListMinWidth;
         public List<ValueListItem> ValueListItems { get; } = new List<ValueListItem>();
     }
 }
@@ -186,13 +178,8 @@ namespace Infragistics.Win.Misc
     public class UltraButton : Button
     {
         Appearance ap;
-        public Appearance Appearance
-        {
-            get { return ap ?? (Appearance = new Appearance()); }
-            set { ap = value; value.Changed += (s, e) => Sync(); Sync(); }
-        }
-        void Sync() { ap.ApplyTo(this); TextAlign = AppearanceBase.Align(ContentAlignment.MiddleCenter, ap); }
-        public UIElementButtonStyle ButtonStyle { get; set; }
-        public bool FlatMode { get { return FlatStyle == FlatStyle.Flat; } set { FlatStyle = value ? FlatStyle.Flat : FlatStyle.Standard; } }
+        public Appearance Appearance { get => ap ?? (Appearance = new Appearance()); set => ap = value.Link(this, ContentAlignment.MiddleCenter); }
+        public UIElementButtonStyle ButtonStyle;
+        public bool FlatMode { get => FlatStyle == FlatStyle.Flat; set => FlatStyle = value ? FlatStyle.Flat : FlatStyle.Standard; }
     }
 }

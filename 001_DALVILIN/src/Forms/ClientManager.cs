@@ -293,7 +293,7 @@ namespace DALVILIN.Forms
 
         /// <summary>
         /// Returns 0 when no client is chosen. A nonzero DALVILINApp.CurrentClientID, set by
-        /// grdClients_MouseUp, takes precedence over the grid's active row.
+        /// grdClients_MouseUp and Navigate, takes precedence over the grid's active row.
         /// </summary>
         public long getCurrentClientID()
         {
@@ -403,6 +403,7 @@ namespace DALVILIN.Forms
                     grdClients.ActiveRow = grdClients.Rows[grdClients.ActiveRow.Index - 1];
                 }
             }
+            DALVILINApp.CurrentClientID = long.Parse(grdClients.ActiveRow.Cells["__ClientID"].Value.ToString());
         }
 
         public void showClientInfo()

@@ -161,9 +161,7 @@ namespace DALVILIN.UserControl
 		}
 
 		public void refreshItem(DALVILIN.Class.LibraryItem item){
-			// Groups[0] is the "RyoAnalysis" group, so the matching runs over analysis items
-			// rather than library entries.
-			foreach (UltraExplorerBarItem eBarItem in this.explorebar1.Groups[0].Items)	{
+			foreach (UltraExplorerBarItem eBarItem in this.explorebar1.Groups["Library"].Items)	{
 				if (long.Parse(eBarItem.Tag.ToString()) == item.LibraryID) {
 					eBarItem.Text = item.EntryName;
 					break;

@@ -180,6 +180,16 @@ namespace DALVILIN.UserControl
 			}
 		}
 
+		// The ticked boxes read back into the 12 pattern bytes, with the bit map refresh uses.
+		public byte[] getPattern()
+		{
+			byte[] b = new byte[12];
+			for (int row=0; row<12; row++)
+				for (int col=0; col<5; col++)
+					if (checkboxes[row,col].Checked) b[row] |= bits[col];
+			return b;
+		}
+
 		private void refresh_a_row(int row, byte B)
 		{
 			for (int i=0; i<5; i++)
