@@ -54,9 +54,9 @@ namespace DALVILIN.Forms
 			addLabel(main, "Right", 10, 100, 50);
 			for (int point = 0; point < 12; point++)
 			{
-				addLabel(main, DALVILINApp.MeasurePoints.Items[point].pointname, 60 + point * 52, 60, 52);
+				addLabel(main, DALVILINApp.MeasurePoints.Items[point].pointname, 60 + point * 62, 60, 62);
 				for (int side = 0; side < 2; side++)
-					mValueLabels[2 * point + side] = addLabel(main, "", 60 + point * 52, 80 + side * 20, 52);
+					mValueLabels[2 * point + side] = addLabel(main, "", 60 + point * 62, 80 + side * 20, 62);
 			}
 			for (int row = 0; row < 5; row++)
 				for (int col = 0; col < 4; col++)
@@ -72,7 +72,7 @@ namespace DALVILIN.Forms
 			txtAnalysis.ReadOnly = true;
 			txtAnalysis.ScrollBars = ScrollBars.Vertical;
 			txtAnalysis.SetBounds(10, 390, 560, 110);
-			ucTreatment1.SetBounds(580, 250, 380, 250);
+			ucTreatment1.SetBounds(580, 250, 330, 250);
 			ucTreatment1.Readonly = true;
 			addLabel(main, "Notes", 10, 510, 60);
 			txtNotes.Multiline = true;
