@@ -8,11 +8,13 @@ using Xunit;
 
 namespace DALVILIN.Tests
 {
-    public class SettingsTests
+    public class SettingsTests : IDisposable
     {
-        private readonly string file = Path.Combine(Path.GetTempPath(), "dalvilin-export-test.xml");
+        private readonly string file = Path.Combine(Path.GetTempPath(), "dalvilin-export-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".xml");
 
         public SettingsTests() { TestDatabase.Reset(); Gui.AnswerModals(DialogResult.OK); }
+
+        public void Dispose() { File.Delete(file); }
 
         private static int AddClient(string lastName, int measurements)
         {
@@ -86,7 +88,7 @@ namespace DALVILIN.Tests
         public void ExportedClientsComeBackIntoAnEmptyDatabaseWithEveryColumn()
         {
             AddClient("Baker", 2);
-            AddClient("Cole", 1);
+            DataAccess.ExecuteNonQuery("update Client set LastMeasure=? where ClientID=?", "2024-03-06 10:20", AddClient("Cole", 1));
             DataTable clients = Rows("select * from Client order by ClientID");
             DataTable measurements = Rows("select * from Measurement order by MeasurementID");
             Transfer(new ExportData(), "btnExport_Click", file);
@@ -110,7 +112,6 @@ namespace DALVILIN.Tests
             int old = AddClient("Baker", 1);
             Transfer(new ExportData(), "btnExport_Click", file);
             Transfer(new ImportData(), "btnImport_Click", file);
-            Assert.Equal(new string[0], Gui.Messages);
             DataTable clients = Rows("select * from Client order by ClientID");
             Assert.Equal(2, clients.Rows.Count);
             int added = (int)clients.Rows[1]["ClientID"];

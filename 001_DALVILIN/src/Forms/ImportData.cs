@@ -96,7 +96,8 @@ namespace DALVILIN.Forms
 			{
 				int oldID = client.ClientID;
 				client.ClientID = 0;
-				newIDs[oldID] = ClientDB.Insert(client);
+				client.ClientID = ClientDB.Insert(client);
+				newIDs[oldID] = client.ClientID;
 			}
 			MeasurementDB measurementDB = new MeasurementDB();
 			foreach (Measurement measurement in measurements)
@@ -107,6 +108,9 @@ namespace DALVILIN.Forms
 				if (measurement.Notes != "")
 					MeasurementDB.SaveMeasurementNotes((int)DataAccess.ExecuteScalar("SELECT @@IDENTITY"), measurement.Notes);
 			}
+			// MeasurementDB.Insert rewrote each client's LastMeasure: the file's value is put back.
+			foreach (Client client in clients)
+				DataAccess.ExecuteNonQuery("update Client set LastMeasure=? where ClientID=?", client.LastMeasure, client.ClientID);
 			if (DALVILINApp.getMainForm() != null)
 				DALVILINApp.getMainForm().getClientManager().reloadData();
 			myMsgbox.Message(this, clients.Count + " clients were imported.");

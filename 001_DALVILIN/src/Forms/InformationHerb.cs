@@ -28,7 +28,7 @@ namespace DALVILIN.Forms
 			txtHerb.Multiline = true;
 			txtHerb.ReadOnly = true;
 			txtHerb.ScrollBars = ScrollBars.Vertical;
-			txtHerb.Font = new Font("Verdana", 9.75F);
+			txtHerb.Font = lstHerbs.Font = new Font("Verdana", 9.75F);
 			txtHerb.SetBounds(190, 15, 315, 250);
 			Button btnClose = new Button();
 			btnClose.Text = "Close";
