@@ -192,7 +192,7 @@ namespace Infragistics.Win.UltraWinGrid
         public new readonly RowsCollection Rows;
         internal DataGridViewRowCollection BaseRows => base.Rows;
         internal DataGridViewColumnCollection BaseColumns => base.Columns;
-        List<UltraGridColumn> Cols => DisplayLayout.Bands[0].Columns.ToList();
+        ColumnsCollection Cols => DisplayLayout.Bands[0].Columns;
         public event InitializeLayoutEventHandler InitializeLayout;
         public event UIElementEventHandler MouseEnterElement;
 
@@ -242,7 +242,7 @@ namespace Infragistics.Win.UltraWinGrid
                     if (c != null && c.Bound) cols.Remove(c);
                     cols.Insert(i, c != null && c.Bound ? c : new UltraGridColumn(dcs[i].ColumnName, dcs[i].DataType, true));
                 }
-                var list = Cols;
+                var list = Cols.ToList();
                 foreach (DataRowView r in view)
                     base.Rows.Add(list.Select(c => c.Bound ? r[c.Key] : null).ToArray());
             }
