@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DALVILIN.Class;
@@ -11,50 +10,12 @@ namespace DALVILIN.Forms
 	/// <summary>
 	/// Adds the clients and measurements of an Export Data file, the clients under new ids.
 	/// </summary>
-	public class ImportData : System.Windows.Forms.Form
+	public class ImportData : DataFileForm
 	{
-		private TextBox txtFile = new TextBox();
-
 		public ImportData()
+			: base("Import Data", "Add the clients and measurements of the exported file:", "Import", new OpenFileDialog())
 		{
-			Text = "Import Data";
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			ClientSize = new Size(460, 120);
-			Label lbFile = new Label();
-			lbFile.Text = "Add the clients and measurements of the exported file:";
-			lbFile.SetBounds(20, 15, 420, 20);
-			txtFile.SetBounds(20, 40, 325, 22);
-			Button btnBrowse = new Button();
-			btnBrowse.Text = "Browse...";
-			btnBrowse.SetBounds(355, 38, 85, 26);
-			btnBrowse.Click += new EventHandler(btnBrowse_Click);
-			Button btnImport = new Button();
-			btnImport.Text = "Import";
-			btnImport.SetBounds(260, 80, 85, 28);
-			btnImport.Click += new EventHandler(btnImport_Click);
-			Button btnClose = new Button();
-			btnClose.Text = "Close";
-			btnClose.SetBounds(355, 80, 85, 28);
-			btnClose.DialogResult = DialogResult.Cancel;
-			Controls.AddRange(new Control[] { lbFile, txtFile, btnBrowse, btnImport, btnClose });
-			CancelButton = btnClose;
-			Load += new EventHandler(ImportData_Load);
-		}
-
-		private void ImportData_Load(object sender, EventArgs e)
-		{
-			FormDecorator.Decorate(this);
-		}
-
-		private void btnBrowse_Click(object sender, EventArgs e)
-		{
-			OpenFileDialog dialog = new OpenFileDialog();
-			dialog.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
-			if (dialog.ShowDialog(this) == DialogResult.OK)
-				txtFile.Text = dialog.FileName;
+			btnAction.Click += new EventHandler(btnImport_Click);
 		}
 
 		/// <summary>
