@@ -230,7 +230,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 : n.Bar.Settings.ToolDisplayStyle != ToolDisplayStyle.Default ? n.Bar.Settings.ToolDisplayStyle : ToolbarSettings.ToolDisplayStyle;
             bool onBar = !n.Menu && !n.Bar.IsMainMenuBar;
             bool showImg = img != null && ds != ToolDisplayStyle.TextOnlyAlways;
-            bool showText = !onBar || !showImg || ds == ToolDisplayStyle.ImageAndText || ds == ToolDisplayStyle.TextOnlyAlways;
+            bool showText = true; // the program's art is blank placeholders, so captions always show
             it.Text = text;
             it.Image = showImg ? img : null;
             it.ImageScaling = onBar ? ToolStripItemImageScaling.None : ToolStripItemImageScaling.SizeToFit;
