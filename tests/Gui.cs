@@ -61,6 +61,11 @@ namespace DALVILIN.Tests
             TestDatabase.SetStatic("mainform", main);
             main.Show();
             Pump();
+            // Parks the pointer off the window: a grid that moves under it makes the row there active.
+            System.Drawing.Rectangle screen = Screen.FromControl(main).Bounds;
+            System.Drawing.Point corner = new System.Drawing.Point(screen.Left, screen.Bottom - 1);
+            Cursor.Position = main.Bounds.Contains(corner) ? new System.Drawing.Point(screen.Right - 1, screen.Bottom - 1) : corner;
+            Pump(50);
             return main;
         }
 
