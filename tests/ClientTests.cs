@@ -120,6 +120,9 @@ namespace DALVILIN.Tests
         public void NavigationMovesTheChosenClientAndStopsAtTheEnds()
         {
             int[] ids = AddThree();
+            Grid.ActiveRow = null;
+            manager.Navigate("navNext");
+            Assert.Equal(ids[0], manager.getCurrentClientID());
             manager.Navigate("navFirst");
             manager.Navigate("navPrevious");
             Assert.Equal(ids[0], manager.getCurrentClientID());
@@ -131,6 +134,10 @@ namespace DALVILIN.Tests
             ClientInfo info = (ClientInfo)main.ActiveMdiChild;
             Assert.Equal(ids[2], info.ClientID);
             Assert.Equal("Cid  Long", Gui.Field<Label>(info, "lbClientName").Text);
+            Gui.Call(manager, "btnshortcut_Click", new Infragistics.Win.Misc.UltraButton { Text = "Z" }, EventArgs.Empty);
+            foreach (string navCommand in new[] { "navFirst", "navLast", "navNext", "navPrevious" })
+                manager.Navigate(navCommand);
+            Assert.Equal(ids[2], manager.getCurrentClientID());
         }
 
         [Fact]

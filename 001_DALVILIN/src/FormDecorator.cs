@@ -35,7 +35,7 @@ namespace DALVILIN
         {
             if (_tabFont == null)
             {
-                _tabFont = new Font("Verdanda", 9, FontStyle.Bold, GraphicsUnit.Point);
+                _tabFont = new Font("Verdana", 9, FontStyle.Bold, GraphicsUnit.Point);
             }
             return _tabFont;
         }
@@ -44,7 +44,7 @@ namespace DALVILIN
         {
             if (_groupboxFont == null )
             {
-                _groupboxFont = new Font("Verdanda", 9, FontStyle.Bold, GraphicsUnit.Point);
+                _groupboxFont = new Font("Verdana", 9, FontStyle.Bold, GraphicsUnit.Point);
             }
             return _groupboxFont;
         }

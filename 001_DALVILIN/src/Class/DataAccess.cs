@@ -29,6 +29,9 @@ namespace DALVILIN.Class
 					catch(Exception ae)
 					{
 						Console.WriteLine(ae.Message);
+						// An unopened connection is not kept, so the next call tries again.
+						_cn = null;
+						throw;
 					}
 				}
 				return _cn;

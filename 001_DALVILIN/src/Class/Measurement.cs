@@ -241,12 +241,12 @@ namespace DALVILIN.Class
 			}
 			sb.Append(")");
 
-			// The client's last-measure date is updated before the measurement row is written, so
-			// a failed insert still leaves it changed.
+			DataAccess.ExecuteNonQuery(sb.ToString());
+
+			// The client's last-measure date is updated only after the measurement row is written,
+			// so a failed insert leaves it unchanged.
 			DataAccess.ExecuteNonQuery("update client set LastMeasure='" + item.RecordingTime +
 				"' where ClientID=" + item.ClientID);
-
-			DataAccess.ExecuteNonQuery(sb.ToString());
 		}
 
 		public static void SaveMeasurementNotes(long _MeasurementID, string Notes)

@@ -72,7 +72,7 @@ namespace DALVILIN.Component
                 
                 e.Graphics.DrawRectangle(Pens.White, 0, 0, gw + 1, gh + 2);
                 
-                br = null;
+                br.Dispose();
 
                 // draw value bar reader
                 
@@ -81,17 +81,19 @@ namespace DALVILIN.Component
                     Color.LightGray, Color.White, LinearGradientMode.Vertical);
             
                 e.Graphics.FillRectangle(br, new Rectangle(gw + 2, 0, Width - gw, Height));
+                br.Dispose();
 
                 // Picture Box border control
                 Pen gPen = new Pen(Color.DarkGray, 1);
                 e.Graphics.DrawLine(gPen, 0, 0, Width, 0);
                 e.Graphics.DrawLine(gPen, 0, 0, 0, Height);
+                gPen.Dispose();
 
                 gPen = new Pen(Color.White, 1);
                 e.Graphics.DrawLine(gPen, 0, Height, Width, Height);
                 e.Graphics.DrawLine(gPen, Width, 0, Width, Height);
        
-                gPen = null;
+                gPen.Dispose();
         
         }
         

@@ -381,6 +381,7 @@ namespace DALVILIN.Forms
 
         public void Navigate(string navCommand)
         {
+            if (grdClients.Rows.Count == 0) return;
             if (navCommand == "navFirst")
             {
                 grdClients.ActiveRow = grdClients.Rows[0];
@@ -388,6 +389,11 @@ namespace DALVILIN.Forms
             else if (navCommand == "navLast")
             {
                 grdClients.ActiveRow = grdClients.Rows[grdClients.Rows.Count - 1];
+            }
+            else if (grdClients.ActiveRow == null)
+            {
+                // Next or Previous with no active row starts at the first client.
+                grdClients.ActiveRow = grdClients.Rows[0];
             }
             else if (navCommand == "navNext")
             {

@@ -1010,7 +1010,7 @@ namespace DALVILIN.Forms
             {
                 showLibraryMng();
             }
-            else if (key == "print")
+            else if (key == "Print")
             {
                 showPrintSetup();
             }

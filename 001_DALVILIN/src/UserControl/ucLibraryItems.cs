@@ -247,6 +247,7 @@ namespace DALVILIN.UserControl
 		{
 			LinearGradientBrush lgb = new LinearGradientBrush(new Rectangle(0,0,this.Width,this.Height), Color.LightSkyBlue, Color.White, LinearGradientMode.Vertical);
 			e.Graphics.FillRectangle(lgb, new Rectangle(0,0,this.Width,this.Height));
+			lgb.Dispose();
 			// 13 lines bound 12 rows, from y = 30 to y = 294.
 			for (int i=0; i<13; i++)
 			{
