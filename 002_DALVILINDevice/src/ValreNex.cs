@@ -404,10 +404,19 @@ namespace DALVILIN.Device
         /// </summary>
         private void StopThread()
         {
+            // The watcher is stopped before the port is read, so the two never share it. When
+            // StopThread is reached from DALVILINWatcher itself, Abort ends the calling thread
+            // here, so nothing below runs on that path: the next command purges the buffers.
+            if (dalvilinThread != null)
+            {
+                dalvilinThread.Abort();
+                dalvilinThread.Join(100);
+                dalvilinThread = null;
+            }
             try
             {
                 // Drains a pending two-byte reply; a read failure is ignored so the buffers are
-                // still cleared and the thread still stopped.
+                // still cleared.
                 rs232.Read(2);
             }
             catch (Exception)
@@ -415,14 +424,6 @@ namespace DALVILIN.Device
             }
             rs232.ClearInputBuffer();
             rs232.PurgeBuffer(RS232.PurgeBuffers.Both);
-            // When StopThread is reached from DALVILINWatcher itself, Abort ends the calling thread
-            // here, so the Join and the null assignment do not run on that path.
-            if (dalvilinThread != null)
-            {
-                dalvilinThread.Abort();
-                dalvilinThread.Join(100);
-                dalvilinThread = null;
-            }
         }
         /// <summary>
         /// This is the control sequence for the interface to the dalvilin instrument.
