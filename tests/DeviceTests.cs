@@ -30,7 +30,7 @@ namespace DALVILIN.Tests
         private void Record(object sender, ValreNexEventArgs e)
         {
             lock (events)
-                events.Add(e.Command == ValreNex.VALRENEXAND.GetValue ? e.Value + (device.PointCompleted ? "!" : "") : e.Command.ToString());
+                events.Add(e.Command == ValreNex.VALRENEXCOMMAND.GetValue ? e.Value + (device.PointCompleted ? "!" : "") : e.Command.ToString());
         }
 
         private void WaitFor(string last)

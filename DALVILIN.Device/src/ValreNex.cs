@@ -18,7 +18,7 @@ namespace DALVILIN.Device
         /// commands that could be sent to the ValreNex device through
         /// its calibration and measurement delegate functions.
         /// </summary>
-        public enum VALRENEXAND
+        public enum VALRENEXCOMMAND
         {
             /// <summary>
             ///  Enum command GetValue, just returns a value.
@@ -188,7 +188,7 @@ namespace DALVILIN.Device
         public void InitializeComponent()
         {
             // if no dalvilin device error out.  Throw an exception
-            bool bNoDALVILIN = false;
+            bool bDALVILINFound = false;
             rs232 = new RS232();
             for (int i = 1; i <= 20; i++)
             {
@@ -211,17 +211,17 @@ namespace DALVILIN.Device
                         string test = string.Format("{0}", inputstream[0].ToString("X")) + string.Format("{0}", inputstream[1].ToString("X"));
                         if (test.Equals("ADB6"))
                         {
-                            bNoDALVILIN = true;
+                            bDALVILINFound = true;
                             break;
                         }
                     }
                 }
                 catch (Exception)
                 {
-                    bNoDALVILIN = false;
+                    bDALVILINFound = false;
                 }
             }
-            if (!bNoDALVILIN)
+            if (!bDALVILINFound)
                 throw new ValreNexException("No DALVILIN Device attached from port 1 to 20");
 
         }
@@ -552,7 +552,7 @@ namespace DALVILIN.Device
             ValreNexEventArgs eventargs;
             if (isMeasurement)
             {
-                eventargs = new ValreNexEventArgs(VALRENEXAND.MeasurementDone);
+                eventargs = new ValreNexEventArgs(VALRENEXCOMMAND.MeasurementDone);
                 OnValreNexMeasurementEvent(eventargs);
             }
             else
@@ -562,10 +562,10 @@ namespace DALVILIN.Device
                 if (calibration < 3000)
                 {
                     calibration = oldCalibration;
-                    eventargs = new ValreNexEventArgs(VALRENEXAND.CalibrationFail);
+                    eventargs = new ValreNexEventArgs(VALRENEXCOMMAND.CalibrationFail);
                 }
                 else
-                    eventargs = new ValreNexEventArgs(VALRENEXAND.CalibrationDone);
+                    eventargs = new ValreNexEventArgs(VALRENEXCOMMAND.CalibrationDone);
                 OnValreNexCalibrationEvent(eventargs);
             }
             // do whatever it takes to close this up.

@@ -18,7 +18,7 @@ namespace DALVILIN.Device
         /// This is the default value, for the default case, or the command as adverted in
         /// the delegate calls.
         /// </summary>
-        public readonly ValreNex.VALRENEXAND Command = ValreNex.VALRENEXAND.GetValue;
+        public readonly ValreNex.VALRENEXCOMMAND Command = ValreNex.VALRENEXCOMMAND.GetValue;
         /// <summary>
         /// constructor for the Value command.  This sends the value
         /// </summary>
@@ -34,7 +34,7 @@ namespace DALVILIN.Device
         /// calibration fail, and calibration pass
         /// </summary>
         /// <param name="command">command as advertised in the ValreNex class</param>
-		public ValreNexEventArgs(ValreNex.VALRENEXAND command)
+		public ValreNexEventArgs(ValreNex.VALRENEXCOMMAND command)
 		{
 			// Value stays 0 for completion events and should only be read when Command is
 			// GetValue.

@@ -133,11 +133,11 @@ namespace DALVILIN.Forms
 
 		public void onDeviceEvent(ValreNexEventArgs e, bool completed, bool calibration)
 		{
-			if (e.Command == ValreNex.VALRENEXAND.CalibrationDone)
+			if (e.Command == ValreNex.VALRENEXCOMMAND.CalibrationDone)
 				lbStatus.Text = "Calibration done: " + DALVILINApp.Device.Calibration;
-			else if (e.Command == ValreNex.VALRENEXAND.CalibrationFail)
+			else if (e.Command == ValreNex.VALRENEXCOMMAND.CalibrationFail)
 				lbStatus.Text = "Calibration failed: the calibration stays " + DALVILINApp.Device.Calibration;
-			else if (e.Command == ValreNex.VALRENEXAND.MeasurementDone)
+			else if (e.Command == ValreNex.VALRENEXCOMMAND.MeasurementDone)
 				lbStatus.Text = "Measurement done.";
 			else if (calibration)
 				lbStatus.Text = "Calibrating: " + e.Value;
