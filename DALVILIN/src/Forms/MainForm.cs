@@ -64,15 +64,15 @@ namespace DALVILIN.Forms
 		{
             this.components = new System.ComponentModel.Container();
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MainForm));
-            Infragistics.Win.UltraWinToolbars.OptionSet _Form1_Toolbars_Dock_Area_Left_Toolbars_Client = new Infragistics.Win.UltraWinToolbars.OptionSet("Client");
-            Infragistics.Win.UltraWinToolbars.UltraToolbar _Form1_Toolbars_Dock_Area_Left_Toolbars_0 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("MainMenu");
+            Infragistics.Win.UltraWinToolbars.OptionSet optionSet1 = new Infragistics.Win.UltraWinToolbars.OptionSet("Client");
+            Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("MainMenu");
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupMenuTool1 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Tools");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupMenuTool2 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Client Manage");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupMenuTool3 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Measurement");
             Infragistics.Win.UltraWinToolbars.PopupMenuTool popupMenuTool4 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("Help");
-            Infragistics.Win.UltraWinToolbars.UltraToolbar _Form1_Toolbars_Dock_Area_Left_Toolbars_1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("ToolButton");
+            Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar2 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("ToolButton");
             Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool1 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("NewClient", "Client");
@@ -90,7 +90,7 @@ namespace DALVILIN.Forms
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool6 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Registration");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool7 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Quit");
             Infragistics.Win.UltraWinToolbars.ControlContainerTool controlContainerTool1 = new Infragistics.Win.UltraWinToolbars.ControlContainerTool("EMASTAG");
-            Infragistics.Win.UltraWinToolbars.UltraToolbar _Form1_Toolbars_Dock_Area_Left_Toolbars_2 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("SearchClient");
+            Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar3 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("SearchClient");
             Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.LabelTool labelTool1 = new Infragistics.Win.UltraWinToolbars.LabelTool("SearchFN");
@@ -100,7 +100,7 @@ namespace DALVILIN.Forms
             Infragistics.Win.UltraWinToolbars.LabelTool labelTool3 = new Infragistics.Win.UltraWinToolbars.LabelTool("LabelTool1");
             Infragistics.Win.UltraWinToolbars.TextBoxTool textBoxTool3 = new Infragistics.Win.UltraWinToolbars.TextBoxTool("txtDOB");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool8 = new Infragistics.Win.UltraWinToolbars.ButtonTool("ToolBarSearch");
-            Infragistics.Win.UltraWinToolbars.UltraToolbar _Form1_Toolbars_Dock_Area_Left_Toolbars_3 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("Measurement");
+            Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar4 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("Measurement");
             Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool9 = new Infragistics.Win.UltraWinToolbars.ButtonTool("ToolBtnHistoryList");
@@ -249,60 +249,60 @@ namespace DALVILIN.Forms
             this.ultraToolbarsManager1.LockToolbars = true;
             this.ultraToolbarsManager1.MdiMergeable = false;
             this.ultraToolbarsManager1.MenuAnimationStyle = Infragistics.Win.UltraWinToolbars.MenuAnimationStyle.Immediate;
-            this.ultraToolbarsManager1.OptionSets.Add(_Form1_Toolbars_Dock_Area_Left_Toolbars_Client);
+            this.ultraToolbarsManager1.OptionSets.Add(optionSet1);
             this.ultraToolbarsManager1.RuntimeCustomizationOptions = Infragistics.Win.UltraWinToolbars.RuntimeCustomizationOptions.None;
             this.ultraToolbarsManager1.ShowFullMenusDelay = 500;
             this.ultraToolbarsManager1.ShowMenuShadows = Infragistics.Win.DefaultableBoolean.True;
             this.ultraToolbarsManager1.ShowToolTips = false;
             this.ultraToolbarsManager1.Style = Infragistics.Win.UltraWinToolbars.ToolbarStyle.Office2003;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.DockedColumn = 0;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.DockedRow = 0;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.IsMainMenuBar = true;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Settings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar1.DockedColumn = 0;
+            ultraToolbar1.DockedRow = 0;
+            ultraToolbar1.IsMainMenuBar = true;
+            ultraToolbar1.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar1.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar1.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar1.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar1.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar1.Settings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
             appearance1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(158)))), ((int)(((byte)(191)))), ((int)(((byte)(245)))));
             appearance1.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(195)))), ((int)(((byte)(218)))), ((int)(((byte)(249)))));
             appearance1.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Settings.Appearance = appearance1;
+            ultraToolbar1.Settings.Appearance = appearance1;
             appearance2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(243)))), ((int)(((byte)(201)))));
             appearance2.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(157)))));
             appearance2.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Settings.HotTrackAppearance = appearance2;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Text = "MainMenu";
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            ultraToolbar1.Settings.HotTrackAppearance = appearance2;
+            ultraToolbar1.Text = "MainMenu";
+            ultraToolbar1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             popupMenuTool1,
             popupMenuTool2,
             popupMenuTool3,
             popupMenuTool4});
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.DockedColumn = 0;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.DockedRow = 1;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.AllowDockTop = Infragistics.Win.DefaultableBoolean.True;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar2.DockedColumn = 0;
+            ultraToolbar2.DockedRow = 1;
+            ultraToolbar2.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar2.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar2.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar2.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar2.Settings.AllowDockTop = Infragistics.Win.DefaultableBoolean.True;
+            ultraToolbar2.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar2.Settings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
             appearance3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(236)))), ((int)(((byte)(255)))));
             appearance3.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(169)))), ((int)(((byte)(223)))));
             appearance3.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
             appearance3.FontData.BoldAsString = "True";
             appearance3.FontData.Name = "Arial";
             appearance3.FontData.SizeInPoints = 7F;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.Appearance = appearance3;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.BorderStyleDocked = Infragistics.Win.UIElementBorderStyle.RaisedSoft;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.CaptionPlacement = Infragistics.Win.TextPlacement.AboveRows;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.FillEntireRow = Infragistics.Win.DefaultableBoolean.True;
+            ultraToolbar2.Settings.Appearance = appearance3;
+            ultraToolbar2.Settings.BorderStyleDocked = Infragistics.Win.UIElementBorderStyle.RaisedSoft;
+            ultraToolbar2.Settings.CaptionPlacement = Infragistics.Win.TextPlacement.AboveRows;
+            ultraToolbar2.Settings.FillEntireRow = Infragistics.Win.DefaultableBoolean.True;
             appearance4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(243)))), ((int)(((byte)(201)))));
             appearance4.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(157)))));
             appearance4.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.HotTrackAppearance = appearance4;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Settings.ToolDisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageOnlyOnToolbars;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Text = "ToolButton";
+            ultraToolbar2.Settings.HotTrackAppearance = appearance4;
+            ultraToolbar2.Settings.ToolDisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageOnlyOnToolbars;
+            ultraToolbar2.Text = "ToolButton";
             stateButtonTool3.MenuDisplayStyle = Infragistics.Win.UltraWinToolbars.StateButtonMenuDisplayStyle.System;
             buttonTool1.InstanceProps.IsFirstInGroup = true;
             buttonTool2.InstanceProps.IsFirstInGroup = true;
@@ -319,7 +319,7 @@ namespace DALVILIN.Forms
             controlContainerTool1.InstanceProps.MinWidth = 180;
             controlContainerTool1.InstanceProps.Visible = Infragistics.Win.DefaultableBoolean.True;
             controlContainerTool1.InstanceProps.Width = 247;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            ultraToolbar2.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             stateButtonTool1,
             stateButtonTool2,
             stateButtonTool3,
@@ -332,27 +332,27 @@ namespace DALVILIN.Forms
             buttonTool6,
             buttonTool7,
             controlContainerTool1});
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.DockedColumn = 0;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.DockedRow = 2;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.FloatingLocation = new System.Drawing.Point(324, 372);
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.FloatingSize = new System.Drawing.Size(620, 62);
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar3.DockedColumn = 0;
+            ultraToolbar3.DockedRow = 2;
+            ultraToolbar3.FloatingLocation = new System.Drawing.Point(324, 372);
+            ultraToolbar3.FloatingSize = new System.Drawing.Size(620, 62);
+            ultraToolbar3.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar3.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar3.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar3.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar3.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
             appearance8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(236)))), ((int)(((byte)(255)))));
             appearance8.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(169)))), ((int)(((byte)(223)))));
             appearance8.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Settings.Appearance = appearance8;
+            ultraToolbar3.Settings.Appearance = appearance8;
             appearance9.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(243)))), ((int)(((byte)(201)))));
             appearance9.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(157)))));
             appearance9.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Settings.HotTrackAppearance = appearance9;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.ShowInToolbarList = false;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Text = "SearchClient";
+            ultraToolbar3.Settings.HotTrackAppearance = appearance9;
+            ultraToolbar3.ShowInToolbarList = false;
+            ultraToolbar3.Text = "SearchClient";
             labelTool1.InstanceProps.Width = 52;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            ultraToolbar3.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             labelTool1,
             textBoxTool1,
             labelTool2,
@@ -360,40 +360,40 @@ namespace DALVILIN.Forms
             labelTool3,
             textBoxTool3,
             buttonTool8});
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2.Visible = false;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.DockedColumn = 0;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.DockedRow = 2;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.FloatingLocation = new System.Drawing.Point(331, 335);
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.FloatingSize = new System.Drawing.Size(486, 66);
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Settings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar3.Visible = false;
+            ultraToolbar4.DockedColumn = 0;
+            ultraToolbar4.DockedRow = 2;
+            ultraToolbar4.FloatingLocation = new System.Drawing.Point(331, 335);
+            ultraToolbar4.FloatingSize = new System.Drawing.Size(486, 66);
+            ultraToolbar4.Settings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar4.Settings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar4.Settings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar4.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar4.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
+            ultraToolbar4.Settings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
             appearance10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(236)))), ((int)(((byte)(255)))));
             appearance10.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(169)))), ((int)(((byte)(223)))));
             appearance10.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Settings.Appearance = appearance10;
+            ultraToolbar4.Settings.Appearance = appearance10;
             appearance11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(243)))), ((int)(((byte)(201)))));
             appearance11.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(157)))));
             appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Settings.HotTrackAppearance = appearance11;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Text = "Measurement";
+            ultraToolbar4.Settings.HotTrackAppearance = appearance11;
+            ultraToolbar4.Text = "Measurement";
             buttonTool11.InstanceProps.IsFirstInGroup = true;
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            ultraToolbar4.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             buttonTool9,
             buttonTool10,
             buttonTool11,
             buttonTool12,
             buttonTool13,
             buttonTool14});
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3.Visible = false;
+            ultraToolbar4.Visible = false;
             this.ultraToolbarsManager1.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_0,
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_1,
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_2,
-            _Form1_Toolbars_Dock_Area_Left_Toolbars_3});
+            ultraToolbar1,
+            ultraToolbar2,
+            ultraToolbar3,
+            ultraToolbar4});
             this.ultraToolbarsManager1.ToolbarSettings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
             this.ultraToolbarsManager1.ToolbarSettings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
             this.ultraToolbarsManager1.ToolbarSettings.AllowDockLeft = Infragistics.Win.DefaultableBoolean.False;

@@ -58,16 +58,16 @@ namespace DALVILIN.UserControl
         {
             Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup ultraExplorerBarGroup3 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup();
-            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem Age = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem itemGender = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
-            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem DOB = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem itemAge = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
-            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem DoA = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem itemDOB = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup ultraExplorerBarGroup4 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup();
-            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem Item = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem itemNewMeasurement = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(Explorbar));
@@ -90,22 +90,22 @@ namespace DALVILIN.UserControl
             this.ultraExplorerBar1.Appearance = appearance7;
             this.ultraExplorerBar1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ultraExplorerBar1.FlatMode = true;
-            Age.Key = "Gender";
+            itemGender.Key = "Gender";
             appearance10.BackColor = System.Drawing.Color.Transparent;
-            Age.Settings.AppearancesSmall.Appearance = appearance10;
-            Age.Text = "Gender: Male";
-            DOB.Key = "Age";
+            itemGender.Settings.AppearancesSmall.Appearance = appearance10;
+            itemGender.Text = "Gender: Male";
+            itemAge.Key = "Age";
             appearance11.BackColor = System.Drawing.Color.Transparent;
-            DOB.Settings.AppearancesSmall.Appearance = appearance11;
-            DOB.Text = "Age:50";
-            DoA.Key = "DOB";
+            itemAge.Settings.AppearancesSmall.Appearance = appearance11;
+            itemAge.Text = "Age:50";
+            itemDOB.Key = "DOB";
             appearance12.BackColor = System.Drawing.Color.Transparent;
-            DoA.Settings.AppearancesSmall.Appearance = appearance12;
-            DoA.Text = "DoB: 12/1/1900";
+            itemDOB.Settings.AppearancesSmall.Appearance = appearance12;
+            itemDOB.Text = "DoB: 12/1/1900";
             ultraExplorerBarGroup3.Items.AddRange(new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem[] {
-                                                                                                                      Age,
-                                                                                                                      DOB,
-                                                                                                                      DoA});
+                                                                                                                      itemGender,
+                                                                                                                      itemAge,
+                                                                                                                      itemDOB});
             ultraExplorerBarGroup3.ItemSettings.Style = Infragistics.Win.UltraWinExplorerBar.ItemStyle.BulletText;
             ultraExplorerBarGroup3.ItemSettings.UseDefaultImage = Infragistics.Win.DefaultableBoolean.False;
             appearance13.FontData.ItalicAsString = "True";
@@ -116,20 +116,20 @@ namespace DALVILIN.UserControl
             appearance14.FontData.BoldAsString = "True";
             ultraExplorerBarGroup3.Settings.AppearancesSmall.Appearance = appearance14;
             ultraExplorerBarGroup3.Text = "Sample Client";
-            Item.Key = "New Measurement";
+            itemNewMeasurement.Key = "New Measurement";
             appearance15.FontData.BoldAsString = "True";
             appearance15.ImageHAlign = Infragistics.Win.HAlign.Left;
-            Item.Settings.AppearancesLarge.Appearance = appearance15;
+            itemNewMeasurement.Settings.AppearancesLarge.Appearance = appearance15;
 			
 			appearance16.Image = ((object)(resources.GetObject("appearance8.Image")));
-			Item.Settings.AppearancesSmall.Appearance = appearance16;
+			itemNewMeasurement.Settings.AppearancesSmall.Appearance = appearance16;
             appearance20.BackColor = System.Drawing.Color.Gold;
             appearance20.BackColor2 = System.Drawing.Color.LemonChiffon;
             appearance20.BackGradientStyle = Infragistics.Win.GradientStyle.HorizontalBump;
-            Item.Settings.AppearancesSmall.HotTrackAppearance = appearance20;
-            Item.Text = "New Measurement";
+            itemNewMeasurement.Settings.AppearancesSmall.HotTrackAppearance = appearance20;
+            itemNewMeasurement.Text = "New Measurement";
             ultraExplorerBarGroup4.Items.AddRange(new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem[] {
-                                                                                                                      Item});
+                                                                                                                      itemNewMeasurement});
             appearance23.Cursor = System.Windows.Forms.Cursors.Hand;
             ultraExplorerBarGroup4.ItemSettings.AppearancesSmall.HotTrackAppearance = appearance23;
             ultraExplorerBarGroup4.ItemSettings.HotTrackBorderStyle = Infragistics.Win.UIElementBorderStyle.Dotted;
