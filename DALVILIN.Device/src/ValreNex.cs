@@ -472,7 +472,7 @@ namespace DALVILIN.Device
                     {
                         // Always true here once maxiumBeat is 1 or more, because currentBeat + 1
                         // is then a positive multiple of maxiumBeat.
-                        pointCompleted = (currentBeat >= maxiumBeat - 1) ? true : false;
+                        pointCompleted = currentBeat >= maxiumBeat - 1;
                         currentBeat = 0;
                         // A calibration ends after one full point; a measurement keeps running
                         // until SetDoneMeasurement or a stop.

@@ -10,9 +10,7 @@ namespace DALVILIN.Class
 	{
 		private static string getConnectionString()
 		{
-           string s = "Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Database Password='DB_PASSWORD';Data Source='" + DALVILINApp.DALVILINPath+"data\\DALVILIN.mdb" + "';Password=;Jet OLEDB:Engine Type=5;Jet OLEDB:Global Bulk Transactions=1;Provider='Microsoft.Jet.OLEDB.4.0';Jet OLEDB:System database=;Jet OLEDB:SFP=False;Extended Properties=;Mode=Share Deny None;Jet OLEDB:New Database Password=;Jet OLEDB:Create System Database=False;Jet OLEDB:Compact Without Replica Repair=False;User ID=Admin;Jet OLEDB:Encrypt Database=False";
-			
-			return s;
+			return "Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Database Password='DB_PASSWORD';Data Source='" + DALVILINApp.DALVILINPath+"data\\DALVILIN.mdb" + "';Password=;Jet OLEDB:Engine Type=5;Jet OLEDB:Global Bulk Transactions=1;Provider='Microsoft.Jet.OLEDB.4.0';Jet OLEDB:System database=;Jet OLEDB:SFP=False;Extended Properties=;Mode=Share Deny None;Jet OLEDB:New Database Password=;Jet OLEDB:Create System Database=False;Jet OLEDB:Compact Without Replica Repair=False;User ID=Admin;Jet OLEDB:Encrypt Database=False";
 		}
 		private static OleDbConnection _cn;
 
@@ -78,7 +76,7 @@ namespace DALVILIN.Class
 
 		public static DataSet getDataSet(string sql, string tablename)
 		{
-			DataSet ds = new DataSet();;
+			DataSet ds = new DataSet();
 			fillDataSet (ds, tablename, sql);	
 			return ds;
 		}

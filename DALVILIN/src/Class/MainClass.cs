@@ -9,7 +9,7 @@ namespace DALVILIN.Class
             bool result = true;
             try
             {
-                DateTime dt = DateTime.Parse(sdate);
+                DateTime.Parse(sdate);
             }
             catch
             {

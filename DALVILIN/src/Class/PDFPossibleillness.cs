@@ -13,13 +13,13 @@ namespace DALVILIN.Class
         }
         public void build(Pdf _pdf)
         {
-            Table objtable = (Table)((Section)_pdf.Sections["Section2"]).Paragraphs["TablePossibleillness"];
+            Table objtable = (Table)_pdf.Sections["Section2"].Paragraphs["TablePossibleillness"];
             foreach (LibraryText libtext in mLibraryTexts)
             {
                 createRow(objtable, libtext.EntryName, libtext.Analysis + libtext.Possibleillness);
             }
 
-            objtable = (Table)((Section)_pdf.Sections["Section2"]).Paragraphs["TableSuggestions"];
+            objtable = (Table)_pdf.Sections["Section2"].Paragraphs["TableSuggestions"];
             foreach (LibraryText libtext in mLibraryTexts)
             {
                 createRow(objtable, libtext.EntryName, libtext.Suggestion);

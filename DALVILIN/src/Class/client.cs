@@ -96,13 +96,11 @@ namespace DALVILIN.Class
     {
         public static DataSet getAll()
         {
-            DataSet ds = DataAccess.getDataSet("Select * from vew_cli_clients","Clients");
-            return ds;
+            return DataAccess.getDataSet("Select * from vew_cli_clients","Clients");
         }
         public static DataSet getRecent()
         {
-            DataSet ds = DataAccess.getDataSet("Select * from vew_cli_recent_clients","Clients");
-            return ds;
+            return DataAccess.getDataSet("Select * from vew_cli_recent_clients","Clients");
         }
         public static Client Load(long ClientID)
         {

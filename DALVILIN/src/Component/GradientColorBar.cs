@@ -58,7 +58,7 @@ namespace DALVILIN.Component
             base.OnPaint(e);
 
             // set up value range
-            int gw = (int)((decimal)(Width - 3) * ((_value - _minvalue) / (_maxvalue - _minvalue)));
+            int gw = (int)((Width - 3) * ((_value - _minvalue) / (_maxvalue - _minvalue)));
             if (gw > Width - 3) gw = Width - 3;
             int gh = Height - 3;
             

@@ -505,7 +505,7 @@ namespace DALVILIN.Forms
             grdClients.DisplayLayout.Bands[0].Columns["Email"].CellAppearance.Image = imageList1.Images[1];
             // The decorator is built only for what it does to grdClients, and the instance isn't
             // kept.
-            Clients_gridDecorator _decorator = new Clients_gridDecorator(grdClients);
+            new Clients_gridDecorator(grdClients);
         }
 
 

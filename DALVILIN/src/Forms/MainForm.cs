@@ -943,9 +943,7 @@ namespace DALVILIN.Forms
             // Opens the form but does not store it; only MainForm_Load assigns the field.
             if (_clientManager == null)
             {
-                ClientManager clientForm = (ClientManager)getMdiClient(typeof(ClientManager));
-
-                return clientForm;
+                return (ClientManager)getMdiClient(typeof(ClientManager));
             }
             else
             {
@@ -965,7 +963,7 @@ namespace DALVILIN.Forms
 
         private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
-            string key = ((Infragistics.Win.UltraWinToolbars.ToolEventArgs)(e)).Tool.Key;
+            string key = e.Tool.Key;
 
             // Any tool except the search button hides the search toolbar first.
             if (key != "ToolBarSearch" && ultraToolbarsManager1.Toolbars["SearchClient"].Visible == true)

@@ -179,7 +179,7 @@ namespace DALVILIN.Forms
 
 		private void explorbar1_myItemClick(object sender, ItemEventArgs e)
 		{
-			if ((string)e.Item.Key == "New Measurement")
+			if (e.Item.Key == "New Measurement")
 			{
 				NewMeasurement form = DALVILINApp.getMainForm().getMdiClient(typeof(NewMeasurement)) as NewMeasurement;
 				form.ClientID = mClient.ClientID;

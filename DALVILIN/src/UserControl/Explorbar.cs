@@ -293,7 +293,7 @@ namespace DALVILIN.UserControl
                 return;
             }
 
-            if (((string)e.Item.Key) == "New Measurement"){
+            if (e.Item.Key == "New Measurement"){
                 this.newMeasurement();
                 return;
             }
