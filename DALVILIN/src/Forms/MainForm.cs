@@ -1052,29 +1052,29 @@ namespace DALVILIN.Forms
 
         private void showImport()
         {
-            ImportData IP = new ImportData();
+            ImportData importData = new ImportData();
 
-            IP.ShowDialog(this);
+            importData.ShowDialog(this);
 
-            IP = null;
+            importData = null;
         }
 
         private void showExport()
         {
-            ExportData IP = new ExportData();
+            ExportData exportData = new ExportData();
 
-            IP.ShowDialog(this);
+            exportData.ShowDialog(this);
 
-            IP = null;
+            exportData = null;
         }
 
         private void showHerbalInformation()
         {
-            InformationHerb IP = new InformationHerb();
+            InformationHerb informationHerb = new InformationHerb();
 
-            IP.ShowDialog(this);
+            informationHerb.ShowDialog(this);
 
-            IP = null;
+            informationHerb = null;
         }
 
         private void showAbout()
